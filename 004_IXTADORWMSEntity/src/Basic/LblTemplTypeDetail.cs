@@ -1,0 +1,64 @@
+using System;
+
+namespace IXTADOR.WMS.Entity.Basic
+{
+    /// <summary>
+    /// 标签模板明细
+    /// </summary>
+    public class LblTemplTypeDetail
+    {
+        /// <summary>
+        /// Row key; TemplTypeId links the row to its LblTemplType.
+        /// </summary>
+        public Guid rowId { get; set; }
+
+        //模板类型ID
+        public Guid TemplTypeId { get; set; }
+
+        //标签模板名称
+        public string TemplName { get; set; }
+
+        //标签模板路径
+        public string TemplPath { get; set; }
+
+        //记录类型 1卷盘标签 2包装袋标签 3包装箱标签
+        public int RecType { get; set; }
+
+        //记录类型
+        public string RecTypeStr
+        {
+            // Derived from RecType, so it stays in step with it.
+            get
+            {
+                // Values outside 1 to 3 read as an undefined label.
+                switch (RecType)
+                {
+                    case 1:
+                        return "卷盘标签";
+                    case 2:
+                        return "包装袋标签";
+                    case 3:
+                        return "包装箱标签";
+                    default:
+                        return "未定义标签";
+                }
+            }
+        }
+
+        //是否有效 
+        public bool RetState { get; set; }
+
+        //  创建时间
+        public DateTime CreateTime { get; set; }
+
+        //创建人
+        public string UserId { get; set; }
+
+
+        //备注
+        public string Remark { get; set; }
+
+        //模板数据
+        public byte[] ImageData { get; set; }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace IXTADOR.WMS.Entity.Mgr
+{
+    /// <summary>
+    /// 生產計劃
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class ProducePlan
+    {
+        public Guid RowID { get; set; }
+        public string ProBillNo { get; set; }
+        /// <summary>
+        /// 產品代碼
+        /// </summary>
+        public string PrdCode { get; set; }
+        /// <summary>
+        /// 計劃生產時間
+        /// </summary>
+        public DateTime PlanWorkTime { get; set; }
+        /// <summary>
+        /// 設備台数
+        /// </summary>
+        public int EqQty { get; set; }
+        /// <summary>
+        /// 備註
+        /// </summary>
+        public string EqRemark { get; set; }
+        /// <summary>
+        /// 建立人
+        /// </summary>
+        public string OpUserID { get; set; }
+        /// <summary>
+        /// 吨数
+        /// </summary>
+        public decimal ModelTon { get; set; }
+        /// <summary>
+        /// 創立時間
+        /// </summary>
+        public DateTime OpTime { get; set; }
+        /// <summary>
+        /// 狀態 預設 FALSE是未完成 TRUE是完成
+        /// </summary>
+        public bool AuditStatus { get; set; } = false;
+
+        /// <summary>
+        /// "Y"/"N" text of AuditStatus. False, the default, reads as not done.
+        /// </summary>
+        public string AuditStatusStr
+        {
+            get
+            {
+               return AuditStatus?"Y":"N";
+            }
+        }
+
+        public string AuditUserID { get; set; }
+        public DateTime AuditTime { get; set; }
+
+        /// <summary>
+        /// The UnAudit user and time are kept beside the Audit pair, so undoing an audit leaves
+        /// both pairs on record.
+        /// </summary>
+        public string UnAuditUserID { get; set; }
+
+        public DateTime UnAuditTime { get; set; }
+    }
+}
