@@ -27,7 +27,7 @@ namespace IXTADOR.WMS.App
                 {
                     // Reuses chkRight as the out flag for whether the resource is defined, so a
                     // found definition still ends with false.
-                    Resource r_temp = new ResourceDAL().GetByResourceNo(resource_no, ref chkRight);
+                    Resource r_temp = new ResourceDAL().GetByResourceNo(resource_no, out chkRight);
                     if (chkRight == false)
                     {
                         _MsgBox.ShowError("资源表中缺少" + resource_no + "的资源定义");

@@ -9,7 +9,7 @@ namespace IXTADOR.WMS.Data
     /// </summary>
     public static class ReaderHelper
     {
-        public static T GetValue<T>(IDataReader reader, string field)
+        public static T GetValue<T>(this IDataReader reader, string field)
         {
             object obj = reader[field];
             // For value types the cast is an unboxing, so T must match the stored type exactly.

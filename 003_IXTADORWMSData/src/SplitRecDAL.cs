@@ -1,4 +1,3 @@
-using IXTADOR.WMS.Common.ComponentModel;
 using IXTADOR.WMS.Entity;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using IXTADOR.WMS.Common;
-using IXTADOR.WMS.Common.ComponentModel;
 using IXTADOR.WMS.Entity;
 using System;
 using System.Collections.Generic;

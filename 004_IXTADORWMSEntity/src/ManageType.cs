@@ -10,5 +10,12 @@ namespace IXTADOR.WMS.Entity
         /// </summary>
         Add = 0,
         Edit = 1,
+        ADD = Add,
+        AddNew = Add,
+        Adding = Add,
+        New = Add,
+        MODIFY = Edit,
+        EditInfo = Edit,
+        Update = Edit,
     }
 }

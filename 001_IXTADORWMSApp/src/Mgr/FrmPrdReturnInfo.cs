@@ -1,11 +1,8 @@
 using JacksiroKe.MdiTabCtrl.DockTab;
 using IXTADOR.WMS.Common;
 using IXTADOR.WMS.Data;
-using IXTADOR.WMS.Data.Mgr.Customers;
 using IXTADOR.WMS.Data.Query.StockIn;
-using IXTADOR.WMS.Data.Query.StockOut;
 using IXTADOR.WMS.Entity;
-using IXTADOR.WMS.Entity.Query.Ship;
 using IXTADOR.WMS.Entity.Query.StockIn;
 using IXTADOR.WMS.Entity.Query.StockOut;
 using System;

@@ -13,10 +13,7 @@ using JacksiroKe.MdiTabCtrl.DockTab;
 using IXTADOR.WMS.App.Mgr;
 using IXTADOR.WMS.Data.Query.StockIn;
 using IXTADOR.WMS.Entity;
-using IXTADOR.WMS.Entity.Query.Ship;
-using IXTADOR.WMS.Data.Query.StockOut;
 using IXTADOR.WMS.Entity.Query.StockOut;
-using IXTADOR.WMS.Data.Query.Stock;
 
 namespace IXTADOR.WMS.App.Mgr
 {

@@ -1,5 +1,6 @@
 using IXTADOR.WMS.Common;
 using IXTADOR.WMS.Entity.BaseInfo;
+using IXTADOR.WMS.Entity.Basic;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Newtonsoft.Json;
 using System;

@@ -1,4 +1,5 @@
 using IXTADOR.WMS.Entity.BaseInfo;
+using IXTADOR.WMS.Entity.Basic;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

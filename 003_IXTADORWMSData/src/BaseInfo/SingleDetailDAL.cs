@@ -4,6 +4,7 @@ using System.Data.Common;
 using System.Collections.Generic;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using IXTADOR.WMS.Entity.BaseInfo;
+using IXTADOR.WMS.Entity.Basic;
 
 namespace IXTADOR.WMS.Data.BaseInfo
 {

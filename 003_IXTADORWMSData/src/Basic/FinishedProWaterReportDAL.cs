@@ -1,4 +1,3 @@
-using IXTADOR.WMS.Common.BaseClass;
 using IXTADOR.WMS.Entity.Basic;
 using System;
 using System.Collections.Generic;

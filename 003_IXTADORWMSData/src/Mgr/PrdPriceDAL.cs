@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using IXTADOR.WMS.Entity.Mgr;
-using IXTADOR.WMS.Data.SqlBuilder;
 
 
 namespace IXTADOR.WMS.Data.Mgr

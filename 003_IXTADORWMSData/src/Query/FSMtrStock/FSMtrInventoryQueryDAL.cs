@@ -1,4 +1,3 @@
-using IXTADOR.WMS.Common.Error;
 using IXTADOR.WMS.Data;
 using IXTADOR.WMS.Entity.Query.FSMtrStock;
 using System;

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace IXTADOR.WMS.App.Mgr
+{
+    public class FrmSNLabelMgr : Form
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace IXTADOR.WMS.App.Query.MtrStockIn
+{
+    public class FrmMtrPayListInfo : Form
+    {
+    }
+}
