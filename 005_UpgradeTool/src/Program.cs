@@ -58,7 +58,7 @@ namespace UpgradeTool
             {
                 for (int i = 0; i < AppFiles.Length; ++i)
                 {
-                    string FilePureName = AppFiles[i].Split('\\').Last();
+                    string FilePureName = Path.GetFileName(AppFiles[i]);
                     // Existing application files are overwritten.
                     File.Copy(AppFiles[i], Path.Combine(AppFolder, FilePureName), true);
                     // The source is deleted only after its copy succeeds, so a failed copy leaves
