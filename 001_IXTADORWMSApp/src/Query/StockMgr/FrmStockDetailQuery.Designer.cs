@@ -1,8 +1,13 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace IXTADOR.WMS.App.Query.StockMgr
 {
     partial class FrmStockDetailQuery
     {
-        private System.ComponentModel.IContainer components = null;
+        private IContainer components = null;
 
         protected override void Dispose(bool disposing)
         {
@@ -15,33 +20,33 @@ namespace IXTADOR.WMS.App.Query.StockMgr
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
-            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.btnExport = new System.Windows.Forms.ToolStripButton();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.chkUseTime = new System.Windows.Forms.CheckBox();
-            this.label1 = new System.Windows.Forms.Label();
-            this.dtFrom = new System.Windows.Forms.DateTimePicker();
-            this.label2 = new System.Windows.Forms.Label();
-            this.dtTo = new System.Windows.Forms.DateTimePicker();
-            this.label3 = new System.Windows.Forms.Label();
-            this.txtPrdCode = new System.Windows.Forms.TextBox();
-            this.btnQuery = new System.Windows.Forms.Button();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.dgvMain = new System.Windows.Forms.DataGridView();
-            this.bsMain = new System.Windows.Forms.BindingSource(this.components);
+            this.components = new Container();
+            this.toolStrip1 = new ToolStrip();
+            this.btnExport = new ToolStripButton();
+            this.groupBox1 = new GroupBox();
+            this.chkUseTime = new CheckBox();
+            this.label1 = new Label();
+            this.dtFrom = new DateTimePicker();
+            this.label2 = new Label();
+            this.dtTo = new DateTimePicker();
+            this.label3 = new Label();
+            this.txtPrdCode = new TextBox();
+            this.btnQuery = new Button();
+            this.groupBox2 = new GroupBox();
+            this.dgvMain = new DataGridView();
+            this.bsMain = new BindingSource(this.components);
             this.toolStrip1.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dgvMain)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsMain)).BeginInit();
+            ((ISupportInitialize)(this.dgvMain)).BeginInit();
+            ((ISupportInitialize)(this.bsMain)).BeginInit();
             this.SuspendLayout();
             // 
             // toolStrip1
             // 
-            this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.toolStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
+            this.toolStrip1.ImageScalingSize = new Size(20, 20);
+            this.toolStrip1.Items.AddRange(new ToolStripItem[] {
             this.btnExport});
             this.toolStrip1.Name = "toolStrip1";
             // 
@@ -50,8 +55,8 @@ namespace IXTADOR.WMS.App.Query.StockMgr
             this.btnExport.Image = global::IXTADOR.WMS.App.Properties.Resources.export_new;
             this.btnExport.Name = "btnExport";
             this.btnExport.Text = "导出";
-            this.btnExport.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
+            this.btnExport.TextImageRelation = TextImageRelation.ImageAboveText;
+            this.btnExport.Click += new EventHandler(this.btnExport_Click);
             // 
             // groupBox1
             // 
@@ -63,75 +68,75 @@ namespace IXTADOR.WMS.App.Query.StockMgr
             this.groupBox1.Controls.Add(this.label3);
             this.groupBox1.Controls.Add(this.txtPrdCode);
             this.groupBox1.Controls.Add(this.btnQuery);
-            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.groupBox1.Dock = DockStyle.Top;
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(984, 58);
+            this.groupBox1.Size = new Size(984, 58);
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "查询条件";
             // 
             // chkUseTime
             // 
             this.chkUseTime.AutoSize = true;
-            this.chkUseTime.Location = new System.Drawing.Point(12, 24);
+            this.chkUseTime.Location = new Point(12, 24);
             this.chkUseTime.Name = "chkUseTime";
             this.chkUseTime.Text = "按确认时间";
             // 
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(108, 26);
+            this.label1.Location = new Point(108, 26);
             this.label1.Name = "label1";
             this.label1.Text = "开始时间";
             // 
             // dtFrom
             // 
-            this.dtFrom.Location = new System.Drawing.Point(162, 22);
+            this.dtFrom.Location = new Point(162, 22);
             this.dtFrom.Name = "dtFrom";
-            this.dtFrom.Size = new System.Drawing.Size(150, 21);
+            this.dtFrom.Size = new Size(150, 21);
             this.dtFrom.CustomFormat = "yyyy-MM-dd HH:mm";
-            this.dtFrom.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtFrom.Format = DateTimePickerFormat.Custom;
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(326, 26);
+            this.label2.Location = new Point(326, 26);
             this.label2.Name = "label2";
             this.label2.Text = "结束时间";
             // 
             // dtTo
             // 
-            this.dtTo.Location = new System.Drawing.Point(380, 22);
+            this.dtTo.Location = new Point(380, 22);
             this.dtTo.Name = "dtTo";
-            this.dtTo.Size = new System.Drawing.Size(150, 21);
+            this.dtTo.Size = new Size(150, 21);
             this.dtTo.CustomFormat = "yyyy-MM-dd HH:mm";
-            this.dtTo.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtTo.Format = DateTimePickerFormat.Custom;
             // 
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(544, 26);
+            this.label3.Location = new Point(544, 26);
             this.label3.Name = "label3";
             this.label3.Text = "品番";
             // 
             // txtPrdCode
             // 
-            this.txtPrdCode.Location = new System.Drawing.Point(574, 22);
+            this.txtPrdCode.Location = new Point(574, 22);
             this.txtPrdCode.Name = "txtPrdCode";
-            this.txtPrdCode.Size = new System.Drawing.Size(110, 21);
+            this.txtPrdCode.Size = new Size(110, 21);
             // 
             // btnQuery
             // 
-            this.btnQuery.Location = new System.Drawing.Point(698, 20);
+            this.btnQuery.Location = new Point(698, 20);
             this.btnQuery.Name = "btnQuery";
-            this.btnQuery.Size = new System.Drawing.Size(75, 23);
+            this.btnQuery.Size = new Size(75, 23);
             this.btnQuery.Text = "查询";
             this.btnQuery.UseVisualStyleBackColor = true;
-            this.btnQuery.Click += new System.EventHandler(this.btnQuery_Click);
+            this.btnQuery.Click += new EventHandler(this.btnQuery_Click);
             // 
             // groupBox2
             // 
             this.groupBox2.Controls.Add(this.dgvMain);
-            this.groupBox2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox2.Dock = DockStyle.Fill;
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.TabStop = false;
             this.groupBox2.Text = "查询结果";
@@ -140,49 +145,49 @@ namespace IXTADOR.WMS.App.Query.StockMgr
             // 
             this.dgvMain.AllowUserToAddRows = false;
             this.dgvMain.AllowUserToDeleteRows = false;
-            this.dgvMain.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
-            this.dgvMain.BackgroundColor = System.Drawing.Color.White;
-            this.dgvMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgvMain.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgvMain.BackgroundColor = Color.White;
+            this.dgvMain.Dock = DockStyle.Fill;
             this.dgvMain.Name = "dgvMain";
             this.dgvMain.ReadOnly = true;
             this.dgvMain.RowTemplate.Height = 23;
-            this.dgvMain.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvMain.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             // 
             // FrmStockDetailQuery
             // 
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(984, 561);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.White;
+            this.ClientSize = new Size(984, 561);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.toolStrip1);
             this.Name = "FrmStockDetailQuery";
             this.Text = "库存明细查询";
-            this.Load += new System.EventHandler(this.FrmStockDetailQuery_Load);
+            this.Load += new EventHandler(this.FrmStockDetailQuery_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.dgvMain)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsMain)).EndInit();
+            ((ISupportInitialize)(this.dgvMain)).EndInit();
+            ((ISupportInitialize)(this.bsMain)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.ToolStrip toolStrip1;
-        private System.Windows.Forms.ToolStripButton btnExport;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.CheckBox chkUseTime;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.DateTimePicker dtFrom;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.DateTimePicker dtTo;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.TextBox txtPrdCode;
-        private System.Windows.Forms.Button btnQuery;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.DataGridView dgvMain;
-        private System.Windows.Forms.BindingSource bsMain;
+        private ToolStrip toolStrip1;
+        private ToolStripButton btnExport;
+        private GroupBox groupBox1;
+        private CheckBox chkUseTime;
+        private Label label1;
+        private DateTimePicker dtFrom;
+        private Label label2;
+        private DateTimePicker dtTo;
+        private Label label3;
+        private TextBox txtPrdCode;
+        private Button btnQuery;
+        private GroupBox groupBox2;
+        private DataGridView dgvMain;
+        private BindingSource bsMain;
     }
 }

@@ -1,8 +1,13 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace IXTADOR.WMS.App.Query.StockOut
 {
     partial class FrmStockOutOfSafeRangeQuery
     {
-        private System.ComponentModel.IContainer components = null;
+        private IContainer components = null;
 
         protected override void Dispose(bool disposing)
         {
@@ -15,26 +20,26 @@ namespace IXTADOR.WMS.App.Query.StockOut
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
-            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.btnExport = new System.Windows.Forms.ToolStripButton();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.btnQuery = new System.Windows.Forms.Button();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.dgvMain = new System.Windows.Forms.DataGridView();
-            this.bsMain = new System.Windows.Forms.BindingSource(this.components);
+            this.components = new Container();
+            this.toolStrip1 = new ToolStrip();
+            this.btnExport = new ToolStripButton();
+            this.groupBox1 = new GroupBox();
+            this.btnQuery = new Button();
+            this.groupBox2 = new GroupBox();
+            this.dgvMain = new DataGridView();
+            this.bsMain = new BindingSource(this.components);
             this.toolStrip1.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.dgvMain)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsMain)).BeginInit();
+            ((ISupportInitialize)(this.dgvMain)).BeginInit();
+            ((ISupportInitialize)(this.bsMain)).BeginInit();
             this.SuspendLayout();
             // 
             // toolStrip1
             // 
-            this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            this.toolStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
+            this.toolStrip1.ImageScalingSize = new Size(20, 20);
+            this.toolStrip1.Items.AddRange(new ToolStripItem[] {
             this.btnExport});
             this.toolStrip1.Name = "toolStrip1";
             // 
@@ -43,31 +48,31 @@ namespace IXTADOR.WMS.App.Query.StockOut
             this.btnExport.Image = global::IXTADOR.WMS.App.Properties.Resources.export_new;
             this.btnExport.Name = "btnExport";
             this.btnExport.Text = "导出";
-            this.btnExport.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
+            this.btnExport.TextImageRelation = TextImageRelation.ImageAboveText;
+            this.btnExport.Click += new EventHandler(this.btnExport_Click);
             // 
             // groupBox1
             // 
             this.groupBox1.Controls.Add(this.btnQuery);
-            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.groupBox1.Dock = DockStyle.Top;
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(984, 58);
+            this.groupBox1.Size = new Size(984, 58);
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "查询条件";
             // 
             // btnQuery
             // 
-            this.btnQuery.Location = new System.Drawing.Point(12, 20);
+            this.btnQuery.Location = new Point(12, 20);
             this.btnQuery.Name = "btnQuery";
-            this.btnQuery.Size = new System.Drawing.Size(75, 23);
+            this.btnQuery.Size = new Size(75, 23);
             this.btnQuery.Text = "查询";
             this.btnQuery.UseVisualStyleBackColor = true;
-            this.btnQuery.Click += new System.EventHandler(this.btnQuery_Click);
+            this.btnQuery.Click += new EventHandler(this.btnQuery_Click);
             // 
             // groupBox2
             // 
             this.groupBox2.Controls.Add(this.dgvMain);
-            this.groupBox2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox2.Dock = DockStyle.Fill;
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.TabStop = false;
             this.groupBox2.Text = "查询结果";
@@ -76,42 +81,42 @@ namespace IXTADOR.WMS.App.Query.StockOut
             // 
             this.dgvMain.AllowUserToAddRows = false;
             this.dgvMain.AllowUserToDeleteRows = false;
-            this.dgvMain.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
-            this.dgvMain.BackgroundColor = System.Drawing.Color.White;
-            this.dgvMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgvMain.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgvMain.BackgroundColor = Color.White;
+            this.dgvMain.Dock = DockStyle.Fill;
             this.dgvMain.Name = "dgvMain";
             this.dgvMain.ReadOnly = true;
             this.dgvMain.RowTemplate.Height = 23;
-            this.dgvMain.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvMain.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             // 
             // FrmStockOutOfSafeRangeQuery
             // 
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(984, 561);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.White;
+            this.ClientSize = new Size(984, 561);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.toolStrip1);
             this.Name = "FrmStockOutOfSafeRangeQuery";
             this.Text = "超出安全库存查询";
-            this.Load += new System.EventHandler(this.FrmStockOutOfSafeRangeQuery_Load);
+            this.Load += new EventHandler(this.FrmStockOutOfSafeRangeQuery_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.dgvMain)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsMain)).EndInit();
+            ((ISupportInitialize)(this.dgvMain)).EndInit();
+            ((ISupportInitialize)(this.bsMain)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.ToolStrip toolStrip1;
-        private System.Windows.Forms.ToolStripButton btnExport;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Button btnQuery;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.DataGridView dgvMain;
-        private System.Windows.Forms.BindingSource bsMain;
+        private ToolStrip toolStrip1;
+        private ToolStripButton btnExport;
+        private GroupBox groupBox1;
+        private Button btnQuery;
+        private GroupBox groupBox2;
+        private DataGridView dgvMain;
+        private BindingSource bsMain;
     }
 }
