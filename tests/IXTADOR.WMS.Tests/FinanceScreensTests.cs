@@ -75,9 +75,13 @@ namespace IXTADOR.WMS.Tests
                 Guid.NewGuid(), sName, DateTime.Now, status);
         }
 
-        /// <summary>Clicks a status-step button and returns the message boxes it showed.</summary>
+        /// <summary>Ticks every listed row, clicks a status-step button and returns the message boxes it showed.</summary>
         private static List<string> Step(Form f, string button, Dialogs dlg)
         {
+            foreach (object row in TestEnv.Field<BindingSource>(f, "bsMain").List)
+            {
+                row.GetType().GetProperty("IsSelected").SetValue(row, true);
+            }
             dlg.Messages.Clear();
             TestEnv.Call(f, button, null, null);
             List<string> shown = dlg.Messages.ToList();

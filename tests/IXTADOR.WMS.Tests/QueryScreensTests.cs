@@ -480,14 +480,14 @@ namespace IXTADOR.WMS.Tests
         }
 
         [Fact]
-        public void FsMaterialInventoryFiltersByMaterialCodeWithItsInStockLabels()
+        public void FsMaterialInventoryFiltersByMaterialCodeOrUserWithItsInStockLabels()
         {
             string u = QueryKit.U();
             foreach (string code in new[] { u + "1", u + "2" })
             {
                 Guid mtrId = Guid.NewGuid(), snId = Guid.NewGuid();
                 QueryKit.Exec("INSERT INTO MD.Material (MtrID, MtrCode, MtrName, SID) VALUES (@p0, @p1, @p1, @p2)", mtrId, code, Guid.NewGuid());
-                QueryKit.Exec("INSERT INTO BL.FSMaterialStock (MtrID, StkQty, UserID) VALUES (@p0, 6, 'admin')", mtrId);
+                QueryKit.Exec("INSERT INTO BL.FSMaterialStock (MtrID, StkQty, UserID) VALUES (@p0, 6, @p1)", mtrId, code + "U");
                 QueryKit.Exec("INSERT INTO BL.FSMaterial (SNID, SN, MtrID, NewMtrCode, PrdCode, ColorCode, Qty) VALUES (@p0, @p1, @p2, @p3, 'P', 'C', 6)", snId, "SN" + code, mtrId, code + "-FS");
                 QueryKit.Exec("INSERT INTO BL.FSMaterialInStockRec (SNID, MtrID, StkPos, UserID, ModifyTime) VALUES (@p0, @p1, 'R1', 'admin', @p2)", snId, mtrId, Now);
             }
@@ -496,6 +496,8 @@ namespace IXTADOR.WMS.Tests
                 QueryKit.Query(f, "txtMtrCode", u + "1");
                 Assert.Equal(new[] { u + "1-FS" }, QueryKit.Col(f, "NewMtrCode"));
                 Assert.Equal(new[] { "SN" + u + "1" }, QueryKit.Col(f, "SN", "dgvDetail"));
+                QueryKit.Query(f, "txtMtrCode", "", "txtUserID", u + "2U");
+                Assert.Equal(new[] { u + "2-FS" }, QueryKit.Col(f, "NewMtrCode"));
             });
         }
 

@@ -14,9 +14,10 @@ namespace IXTADOR.WMS.App.Query
     internal static class _QueryForm
     {
         /// <summary>
-        /// 使用程序配置字号，只显示 BuildCols 建的列，行头显示 1 起的行号
+        /// 使用程序配置字号，只显示 BuildCols 建的列，行头显示 1 起的行号；
+        /// 数据源先设为行类型 T，列按属性名取值（Mono 的表格只在设置数据源时把列与属性对应）
         /// </summary>
-        public static void InitGrid(DataGridView dgv, BindingSource bs, string lngCode)
+        public static void InitGrid<T>(DataGridView dgv, BindingSource bs, string lngCode)
         {
             dgv.DefaultCellStyle.Font = new Font(dgv.Font.Name, (float)Program.Settings.UIConfig.FontSizeForGrid);
             dgv.ColumnHeadersDefaultCellStyle.Font = new Font(dgv.Font.Name, (float)Program.Settings.UIConfig.FontSizeForGrid, FontStyle.Bold);
@@ -36,6 +37,7 @@ namespace IXTADOR.WMS.App.Query
                 }
             };
             dgv.AutoGenerateColumns = false;
+            bs.DataSource = typeof(T);
             dgv.DataSource = bs;
         }
 

@@ -26,6 +26,8 @@ namespace IXTADOR.WMS.App.Query.FSMtrStock
             this.groupBox1 = new GroupBox();
             this.label1 = new Label();
             this.txtMtrCode = new TextBox();
+            this.label2 = new Label();
+            this.txtUserID = new TextBox();
             this.btnQuery = new Button();
             this.groupBox2 = new GroupBox();
             this.dgvMain = new DataGridView();
@@ -63,6 +65,8 @@ namespace IXTADOR.WMS.App.Query.FSMtrStock
             // 
             this.groupBox1.Controls.Add(this.label1);
             this.groupBox1.Controls.Add(this.txtMtrCode);
+            this.groupBox1.Controls.Add(this.label2);
+            this.groupBox1.Controls.Add(this.txtUserID);
             this.groupBox1.Controls.Add(this.btnQuery);
             this.groupBox1.Dock = DockStyle.Top;
             this.groupBox1.Name = "groupBox1";
@@ -83,9 +87,22 @@ namespace IXTADOR.WMS.App.Query.FSMtrStock
             this.txtMtrCode.Name = "txtMtrCode";
             this.txtMtrCode.Size = new Size(110, 21);
             // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new Point(190, 26);
+            this.label2.Name = "label2";
+            this.label2.Text = "操作人";
+            // 
+            // txtUserID
+            // 
+            this.txtUserID.Location = new Point(232, 22);
+            this.txtUserID.Name = "txtUserID";
+            this.txtUserID.Size = new Size(110, 21);
+            // 
             // btnQuery
             // 
-            this.btnQuery.Location = new Point(190, 20);
+            this.btnQuery.Location = new Point(356, 20);
             this.btnQuery.Name = "btnQuery";
             this.btnQuery.Size = new Size(75, 23);
             this.btnQuery.Text = "查询";
@@ -168,6 +185,8 @@ namespace IXTADOR.WMS.App.Query.FSMtrStock
         private GroupBox groupBox1;
         private Label label1;
         private TextBox txtMtrCode;
+        private Label label2;
+        private TextBox txtUserID;
         private Button btnQuery;
         private GroupBox groupBox2;
         private DataGridView dgvMain;

@@ -27,8 +27,8 @@ namespace IXTADOR.WMS.App.Query.FSMtrStock
 
         private void FrmFSMtrInventoryQuery_Load(object sender, EventArgs e)
         {
-            _QueryForm.InitGrid(dgvMain, bsMain, lngCode);
-            _QueryForm.InitGrid(dgvDetail, bsDetail, lngCode);
+            _QueryForm.InitGrid<FSMtrInventoryQuery>(dgvMain, bsMain, lngCode);
+            _QueryForm.InitGrid<FSMtrInventoryDetail>(dgvDetail, bsDetail, lngCode);
             InitCols();
             BindData();
         }
@@ -52,7 +52,7 @@ namespace IXTADOR.WMS.App.Query.FSMtrStock
 
         private void BindData()
         {
-            _QueryForm.Bind(bsMain, () => new FSMtrInventoryQueryDAL().Get(txtMtrCode.Text.Trim()),
+            _QueryForm.Bind(bsMain, () => new FSMtrInventoryQueryDAL().GetA(txtMtrCode.Text.Trim(), txtUserID.Text.Trim()),
                 Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDataErr", "获取FS物料库存失败"));
         }
 

@@ -31,8 +31,8 @@ namespace IXTADOR.WMS.App.Query.MtrStockIn
         {
             // 默认查询最近一天
             dtFrom.Value = DateTime.Now.AddDays(-1);
-            _QueryForm.InitGrid(dgvMain, bsMain, lngCode);
-            _QueryForm.InitGrid(dgvDetail, bsDetail, lngCode);
+            _QueryForm.InitGrid<MtrStkInNoPayQuery>(dgvMain, bsMain, lngCode);
+            _QueryForm.InitGrid<MtrStkInNoPayQueryDetail>(dgvDetail, bsDetail, lngCode);
             InitCols();
             BindData();
         }

@@ -27,7 +27,7 @@ namespace IXTADOR.WMS.App.Query.StockIn
 
         private void FrmMtrRealTime_Load(object sender, EventArgs e)
         {
-            _QueryForm.InitGrid(dgvMain, bsMain, lngCode);
+            _QueryForm.InitGrid<MtrRealTimeStock>(dgvMain, bsMain, lngCode);
             InitCols();
             BindData();
         }

@@ -31,8 +31,8 @@ namespace IXTADOR.WMS.App.Query.StockIn
         {
             // 默认查询最近一天
             dtFrom.Value = DateTime.Now.AddDays(-1);
-            _QueryForm.InitGrid(dgvMain, bsMain, lngCode);
-            _QueryForm.InitGrid(dgvDetail, bsDetail, lngCode);
+            _QueryForm.InitGrid<PrdReceivablesDetail>(dgvMain, bsMain, lngCode);
+            _QueryForm.InitGrid<PrdReceivablesStkOutDetail>(dgvDetail, bsDetail, lngCode);
             InitCols();
             BindData();
         }

@@ -29,7 +29,7 @@ namespace IXTADOR.WMS.App.Query.StockIn
         {
             // 默认查询最近一天
             dtFrom.Value = DateTime.Now.AddDays(-1);
-            _QueryForm.InitGrid(dgvMain, bsMain, lngCode);
+            _QueryForm.InitGrid<StockInRecDetailQueryWrapper>(dgvMain, bsMain, lngCode);
             InitCols();
             BindData();
         }

@@ -29,8 +29,8 @@ namespace IXTADOR.WMS.App.Query.StockIn
         {
             // 默认查询最近一天
             dtFrom.Value = DateTime.Now.AddDays(-1);
-            _QueryForm.InitGrid(dgvMain, bsMain, lngCode);
-            _QueryForm.InitGrid(dgvDetail, bsDetail, lngCode);
+            _QueryForm.InitGrid<StockInRec>(dgvMain, bsMain, lngCode);
+            _QueryForm.InitGrid<StockInRecBoxDetail>(dgvDetail, bsDetail, lngCode);
             InitCols();
             BindData();
         }

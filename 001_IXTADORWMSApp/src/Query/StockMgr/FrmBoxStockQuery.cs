@@ -27,7 +27,7 @@ namespace IXTADOR.WMS.App.Query.StockMgr
 
         private void FrmBoxStockQuery_Load(object sender, EventArgs e)
         {
-            _QueryForm.InitGrid(dgvMain, bsMain, lngCode);
+            _QueryForm.InitGrid<BoxStockQueryWrapper>(dgvMain, bsMain, lngCode);
             InitCols();
             BindData();
         }

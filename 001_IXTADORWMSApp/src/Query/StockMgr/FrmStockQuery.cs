@@ -27,7 +27,7 @@ namespace IXTADOR.WMS.App.Query.StockMgr
 
         private void FrmStockQuery_Load(object sender, EventArgs e)
         {
-            _QueryForm.InitGrid(dgvMain, bsMain, lngCode);
+            _QueryForm.InitGrid<StockQueryWrapper>(dgvMain, bsMain, lngCode);
             InitCols();
             BindData();
         }

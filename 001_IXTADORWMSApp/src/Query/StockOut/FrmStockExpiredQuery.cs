@@ -27,7 +27,7 @@ namespace IXTADOR.WMS.App.Query.StockOut
 
         private void FrmStockExpiredQuery_Load(object sender, EventArgs e)
         {
-            _QueryForm.InitGrid(dgvMain, bsMain, lngCode);
+            _QueryForm.InitGrid<StockExpiredQueryWrapper>(dgvMain, bsMain, lngCode);
             InitCols();
             BindData();
         }
@@ -44,7 +44,8 @@ namespace IXTADOR.WMS.App.Query.StockOut
                 "ConfirmTime", "入库确认时间",
                 "StkExpiredDay", "库存期限(天)",
                 "BoxCount", "单据箱数",
-                "TotalQty", "单据总数");
+                "TotalQty", "单据总数",
+                "TotalExpiredDays", "超期天数");
         }
 
         private void BindData()

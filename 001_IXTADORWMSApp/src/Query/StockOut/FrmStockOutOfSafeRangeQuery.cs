@@ -27,7 +27,7 @@ namespace IXTADOR.WMS.App.Query.StockOut
 
         private void FrmStockOutOfSafeRangeQuery_Load(object sender, EventArgs e)
         {
-            _QueryForm.InitGrid(dgvMain, bsMain, lngCode);
+            _QueryForm.InitGrid<StockOutOfSafeRangeQueryWrapper>(dgvMain, bsMain, lngCode);
             InitCols();
             BindData();
         }

@@ -97,7 +97,6 @@ namespace IXTADOR.WMS.Data.Query.FSMtrStock
                             mtrInvtQry.StkQty = ReaderHelper.GetValue<decimal>(rdr, "StkQty");
                             mtrInvtQry.NewMtrCode = ReaderHelper.GetValue<string>(rdr, "NewMtrCode");
                             mtrInvtQry.MtrID = ReaderHelper.GetValue<Guid>(rdr, "MtrID");
-                            mtrInvtQry.UserID = ReaderHelper.GetValue<string>(rdr, "UserID");
                             list.Add(mtrInvtQry);
                         }
                     }

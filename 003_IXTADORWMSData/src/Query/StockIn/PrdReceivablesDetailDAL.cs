@@ -108,7 +108,7 @@ drop table #TMPStockOutPlanCat,#TMPStockOutPlanCat2";
                         while (rd.Read())
                         {
                             var item = new PrdReceivablesStkOutDetail();
-                            item.Qty = ReaderHelper.GetValue<decimal>(rd, "Qty");
+                            item.Qty = ReaderHelper.GetValue<int>(rd, "Qty");
                             item.Price = ReaderHelper.GetValue<decimal>(rd, "Price");
                             item.Amount = ReaderHelper.GetValue<decimal>(rd, "Amount");
                             item.PrdCode = ReaderHelper.GetValue<string>(rd, "PrdCode");
@@ -147,8 +147,6 @@ drop table #TMPStockOutPlanCat,#TMPStockOutPlanCat2";
                         while (rd.Read())
                         {
                             var item = new PrdReceivablesStkOutDetail();
-                            // Qty is read as int here but as decimal in Get(catID); the column
-                            // types of the two tables determine which read works.
                             item.Qty = ReaderHelper.GetValue<int>(rd, "Qty");
                             item.Price = ReaderHelper.GetValue<decimal>(rd, "Price");
                             item.Amount = ReaderHelper.GetValue<decimal>(rd, "Amount");

@@ -42,7 +42,7 @@ ORDER BY InRec.ConfirmTime";
                         info.BillNo = ReaderHelper.GetValue<string>(rdr, "BillNo");
                         info.ConfirmUserID = ReaderHelper.GetValue<string>(rdr, "ConfirmUserID");
                         info.ConfirmTime = ReaderHelper.GetValue<DateTime>(rdr, "ConfirmTime");
-                        info.StkExpiredDay = ReaderHelper.GetValue<int>(rdr, "StkExpiredDay");
+                        info.StkExpiredDay = (int)ReaderHelper.GetValue<decimal>(rdr, "StkExpiredDay");
                         info.BoxNo = ReaderHelper.GetValue<string>(rdr, "BoxNo");
                         info.Qty = ReaderHelper.GetValue<int>(rdr, "Qty");
                         info.CurrentStockPos = ReaderHelper.GetValue<string>(rdr, "CurrentStockPos");

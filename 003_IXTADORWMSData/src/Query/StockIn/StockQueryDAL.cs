@@ -52,8 +52,8 @@ namespace IXTADOR.WMS.Data.Query.StockIn
                         info.PrdCode = ReaderHelper.GetValue<string>(rdr, "PrdCode");
                         info.Stock = ReaderHelper.GetValue<string>(rdr, "Stock");
                         info.TotalQty = ReaderHelper.GetValue<int>(rdr, "TotalQty");
-                        info.LowStkQty = ReaderHelper.GetValue<int>(rdr, "LowStkQty");
-                        info.HighStkQty = ReaderHelper.GetValue<int>(rdr, "HighStkQty");
+                        info.LowStkQty = (int)ReaderHelper.GetValue<decimal>(rdr, "LowStkQty");
+                        info.HighStkQty = (int)ReaderHelper.GetValue<decimal>(rdr, "HighStkQty");
 
                         list.Add(info);
                     }
