@@ -35,9 +35,10 @@ static class Program
             }
             using (var c = new NpgsqlConnection(pg + ";Database=" + db + ";Pooling=false"))
             {
-                // What SQL Server has and PostgreSQL lacks: bit = 1/0, GETDATE(), NEWID(), DATEADD, @@identity, + on strings.
+                // What SQL Server has and PostgreSQL lacks: case-insensitive text, bit = 1/0, GETDATE(), NEWID(), DATEADD, @@identity, + on strings.
                 c.Open();
                 foreach (string sql in @"CREATE SCHEMA dbo;
+CREATE COLLATION ci (provider = icu, locale = 'und-u-ks-level2', deterministic = false);
 UPDATE pg_cast SET castcontext='i' WHERE castsource='int4'::regtype AND casttarget='bool'::regtype;
 CREATE FUNCTION getdate() RETURNS timestamp LANGUAGE sql STABLE AS 'select localtimestamp';
 CREATE FUNCTION newid() RETURNS uuid LANGUAGE sql AS 'select gen_random_uuid()';

@@ -230,6 +230,13 @@ partial class Conn : IDisposable
     /// <summary>Sends one result set: COLMETADATA, ROWs, DONE with the row count.</summary>
     void Send(List<Col> cols, List<object[]> rows)
     {
+        long mark = buf.Length;
+        try { Send1(cols, rows); }
+        catch { buf.SetLength(mark); buf.Position = mark; throw; }
+    }
+
+    void Send1(List<Col> cols, List<object[]> rows)
+    {
         w.Write((byte)0x81); w.Write((ushort)cols.Count);
         foreach (var c in cols)
         {
@@ -259,7 +266,7 @@ partial class Conn : IDisposable
         if (c.T != 0xE7 && c.T != 0xA5) w.Write((byte)c.L);
         switch (c.T)
         {
-            case 0x26: w.Write(Convert.ToInt32(v)); break;
+            case 0x26: if (c.L == 8) w.Write(Convert.ToInt64(v)); else w.Write(Convert.ToInt32(v)); break;
             case 0x68: w.Write((bool)v); break;
             case 0x6D: w.Write(Convert.ToDouble(v)); break;
             case 0x24: w.Write(((Guid)v).ToByteArray()); break;
@@ -309,7 +316,7 @@ partial class Conn : IDisposable
                 c.S = (byte)(mod > 0 ? (mod - 4) & 0xFFFF : vals.Select(v => v is decimal d ? (decimal.GetBits(d)[3] >> 16) & 0xFF : 0).DefaultIfEmpty(0).Max());
                 if (mod > 0) c.P = (byte)((mod - 4) >> 16);
                 break;
-            case "int2": case "int4": case "int8": case "oid": c.T = 0x26; c.L = 4; break;
+            case "int2": case "int4": case "int8": case "oid": c.T = 0x26; c.L = vals.Any(v => v is long l && (int)l != l) ? 8 : 4; break;
             case "bool": c.T = 0x68; c.L = 1; break;
             case "timestamp": case "timestamptz": case "date": c.T = 0x6F; c.L = 8; break;
             case "float4": case "float8": c.T = 0x6D; c.L = 8; break;
