@@ -58,8 +58,8 @@ partial class Conn
         var a = new List<P>();
         switch (s)
         {
-            case IfStatement i:
-                var next = (int)Query("SELECT CASE WHEN " + R(i.Predicate, a) + " THEN 1 ELSE 0 END", a).Rows[0][0] == 1 ? i.ThenStatement : i.ElseStatement;
+            case IfStatement i: // (ScriptDom starts an EXISTS predicate after its keyword)
+                var next = (int)Query("SELECT CASE WHEN " + R(i.FirstTokenIndex + 1, i.Predicate.LastTokenIndex, a) + " THEN 1 ELSE 0 END", a).Rows[0][0] == 1 ? i.ThenStatement : i.ElseStatement;
                 if (next != null) Exec(next);
                 break;
             case BeginEndBlockStatement b:
@@ -119,10 +119,12 @@ partial class Conn
     }
 
     /// <summary>The PostgreSQL text of a fragment; its variables become $n parameters added to a.</summary>
-    string R(TSqlFragment f, List<P> a)
+    string R(TSqlFragment f, List<P> a) => R(f.FirstTokenIndex, f.LastTokenIndex, a);
+
+    string R(int from, int to, List<P> a)
     {
         var sb = new StringBuilder();
-        for (int i = f.FirstTokenIndex; i <= f.LastTokenIndex; i++)
+        for (int i = from; i <= to; i++)
         {
             string n = tk[i].Text;
             if (tk[i].TokenType != TSqlTokenType.Variable) sb.Append(tx[i]);
