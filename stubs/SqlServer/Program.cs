@@ -24,7 +24,7 @@ static class Program
             else if (args[i] == "--pg") pg = args[i + 1];
             else if (args[i] == "--fresh") fresh = args[i + 1];
         }
-        ConnStr = pg + ";Database=" + db + ";Search Path=dbo,public;Include Error Detail=true";
+        ConnStr = pg + ";Database=" + db + ";Search Path=dbo,public;Include Error Detail=true;Timezone=" + TimeZoneInfo.Local.Id;
         if (fresh != null)
         {
             using (var c = new NpgsqlConnection(pg + ";Database=postgres;Pooling=false"))

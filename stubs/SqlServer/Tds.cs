@@ -126,7 +126,7 @@ partial class Conn : IDisposable
         byte[] all = buf.ToArray();
         buf.SetLength(0);
         byte id = 1;
-        for (int off = 0; off < all.Length || off == 0; id++)
+        for (int off = 0; ; id++)
         {
             int n = Math.Min(size - 8, all.Length - off);
             bool last = off + n >= all.Length;
