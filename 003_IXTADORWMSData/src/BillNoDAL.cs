@@ -1,5 +1,4 @@
 using IXTADOR.WMS.Common;
-using IXTADOR.WMS.SPC.Data;
 using System;
 using System.Data;
 using System.Data.SqlClient;

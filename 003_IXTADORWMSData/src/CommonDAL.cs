@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using IXTADOR.WMS.Entity;
-using IXTADOR.WMS.SPC.Data;
 
 namespace IXTADOR.WMS.Data
 {

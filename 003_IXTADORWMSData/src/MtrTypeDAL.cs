@@ -5,7 +5,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using IXTADOR.WMS.Entity;
 using System.Data;
 using IXTADOR.WMS.Common;
-using IXTADOR.WMS.SPC.Data;
 
 
 namespace IXTADOR.WMS.Data
