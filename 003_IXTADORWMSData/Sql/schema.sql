@@ -956,6 +956,7 @@ INSERT INTO dbo.T_Resource (ID, ResourceNo, ResourceName, ParentID) VALUES
 (205, 'PurchaseOrder', N'采购订单', 200),
 (206, 'PurchaseOrderAduit', N'采购订单审核', 205),
 (207, 'SalesOrder', N'销售订单', 200),
+(208, 'SalesOrderAduit', N'销售订单审核', 207),
 (300, 'LabelMgrCenter', N'标签管理', 0),
 (301, 'MtrLable', N'物料标签打印', 300),
 (302, 'FSMtrLable', N'FS物料标签打印', 300),
@@ -975,8 +976,8 @@ INSERT INTO dbo.T_CharactorRole (CharactorNo, ResourceID) VALUES
 ('Admin', 100), ('Admin', 101), ('Admin', 102), ('Admin', 103), ('Admin', 104), ('Admin', 105), ('Admin', 106), ('Admin', 107),
 ('Admin', 108), ('Admin', 109), ('Admin', 110), ('Admin', 111), ('Admin', 112), ('Admin', 113), ('Admin', 114), ('Admin', 115),
 ('Admin', 116), ('Admin', 117), ('Admin', 118), ('Admin', 119), ('Admin', 120), ('Admin', 200), ('Admin', 201), ('Admin', 202),
-('Admin', 203), ('Admin', 204), ('Admin', 205), ('Admin', 206), ('Admin', 207), ('Admin', 300), ('Admin', 301), ('Admin', 302),
-('Admin', 400), ('Admin', 401), ('Admin', 402), ('Admin', 500), ('Admin', 501), ('Admin', 502), ('Admin', 600)
+('Admin', 203), ('Admin', 204), ('Admin', 205), ('Admin', 206), ('Admin', 207), ('Admin', 208), ('Admin', 300), ('Admin', 301),
+('Admin', 302), ('Admin', 400), ('Admin', 401), ('Admin', 402), ('Admin', 500), ('Admin', 501), ('Admin', 502), ('Admin', 600)
 GO
 INSERT INTO dbo.T_User (UserID, UserName, Password, CharactorNo, State, CreateTime, LastLoginTime) VALUES
 ('admin', N'管理员', '6367C48DD193D56EA7B0BAAD25B19455E529F5EE', 'Admin', N'在职人员', GETDATE(), GETDATE())
