@@ -5,6 +5,8 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -14,7 +16,7 @@ using Xunit;
 namespace IXTADOR.WMS.Tests
 {
     /// <summary>
-    /// Starts the SQL Server stand-in once, on the port named by DBCONN, with a freshly loaded schema.
+    /// Starts the SQL Server stand-in once, on a free port, with a freshly loaded schema.
     /// </summary>
     public class DbFixture : IDisposable
     {
@@ -23,9 +25,16 @@ namespace IXTADOR.WMS.Tests
         public DbFixture()
         {
             string root = TestEnv.RepoRoot;
-            var csb = new SqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["DBCONN"].ConnectionString);
-            string port = csb.DataSource.Split(',')[1];
-            var psi = new ProcessStartInfo("dotnet", string.Format("\"{0}\" {1} --db ixtador_test --fresh \"{2}\"",
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            // DBCONN points at this run's stand-in and database.
+            ConnectionStringSettings dbconn = ConfigurationManager.ConnectionStrings["DBCONN"];
+            typeof(ConfigurationElement).GetField("readOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dbconn, false);
+            var csb = new SqlConnectionStringBuilder(dbconn.ConnectionString) { DataSource = "127.0.0.1," + port };
+            dbconn.ConnectionString = csb.ConnectionString;
+            var psi = new ProcessStartInfo("dotnet", string.Format("\"{0}\" {1} --db ixtador_test_{1} --fresh \"{2}\"",
                 Path.Combine(root, "stubs/SqlServer/bin/Release/net10.0/SqlServer.dll"), port,
                 Path.Combine(root, "003_IXTADORWMSData/Sql/schema.sql")))
             {
@@ -69,6 +78,22 @@ namespace IXTADOR.WMS.Tests
                     dir = Path.GetDirectoryName(dir);
                 }
                 return dir;
+            }
+        }
+
+        /// <summary>Runs parameterized SQL on DBCONN (seeding rows that other programs write); returns the first value.</summary>
+        public static object Sql(string sql, params object[] namesAndValues)
+        {
+            using (var conn = new SqlConnection(ConfigurationManager.ConnectionStrings["DBCONN"].ConnectionString))
+            using (SqlCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                for (int i = 0; i < namesAndValues.Length; i += 2)
+                {
+                    cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1] ?? DBNull.Value);
+                }
+                conn.Open();
+                return cmd.ExecuteScalar();
             }
         }
 
