@@ -387,6 +387,8 @@ namespace IXTADOR.WMS.App
         /// </summary>
         private void InitTreeMenuBtn()
         {
+            // The designer's nodes loaded from resources are replaced by the allowed items.
+            this.tvMenuEx.Nodes.Clear();
             foreach (var item in this.Controls)
             {
                 if (item is MenuStrip)
@@ -405,9 +407,6 @@ namespace IXTADOR.WMS.App
                                 treeNode.Text = main0Menu.Text;
                                 treeNode.Tag = main0Menu.Tag;
                                 ReadChildrenBtn(main0Menu, treeNode);
-                                // Nodes are appended after those loaded from resources in
-                                // InitializeComponent. Nothing clears the tree first, so this must
-                                // run only once.
                                 this.tvMenuEx.Nodes.Add(treeNode);
                             }
                         }

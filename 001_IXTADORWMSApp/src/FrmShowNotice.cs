@@ -1,22 +1,43 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace IXTADOR.WMS.App
 {
-    public class FrmShowNotice : Form
+    /// <summary>
+    /// 消息通知窗口：显示当前用户的消息，内容和颜色由主窗体定时刷新
+    /// </summary>
+    public partial class FrmShowNotice : Form
     {
         public FrmShowNotice(string content, Color clr)
         {
+            InitializeComponent();
             Content = content;
             Clr = clr;
+            SetNoticeInfo();
         }
 
         public string Content { get; set; }
 
         public Color Clr { get; set; }
 
+        /// <summary>
+        /// 以颜色Clr重新显示Content
+        /// </summary>
         public void SetNoticeInfo()
         {
+            txtContent.ForeColor = Clr;
+            txtContent.Text = Content;
+            txtContent.Select(0, 0);
+        }
+
+        private void FrmShowNotice_Load(object sender, EventArgs e)
+        {
+            //显示在主窗体标签页下方的消息区
+            if (Parent != null)
+            {
+                Location = new Point(0, Parent.ClientSize.Height - Height);
+            }
         }
     }
 }

@@ -114,7 +114,16 @@ namespace JacksiroKe.MdiTabCtrl
             TabPage page = new TabPage(owner, form);
             form.TopLevel = false;
             form.FormBorderStyle = FormBorderStyle.None;
-            form.Dock = DockStyle.Fill;
+            form.Location = Point.Empty;
+            // Mono loops on a hosted form's window state when the form grows from zero size, so the
+            // form follows the page's size only while the page has one (instead of docking).
+            page.Page.Resize += (s, e) =>
+            {
+                if (page.Page.ClientSize.Width > 0 && page.Page.ClientSize.Height > 0)
+                {
+                    form.Size = page.Page.ClientSize;
+                }
+            };
             page.Page.Controls.Add(form);
             form.TextChanged += (s, e) => page.Page.Text = form.Text;
             form.FormClosed += (s, e) =>

@@ -1,8 +1,17 @@
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace IXTADOR.WMS.App.About
 {
-    public class FrmAbout : Form
+    /// <summary>
+    /// 关于：显示程序版本
+    /// </summary>
+    public partial class FrmAbout : Form
     {
+        public FrmAbout()
+        {
+            InitializeComponent();
+            lbVersion.Text = "版本号：" + Assembly.GetExecutingAssembly().GetName().Version.ToString();
+        }
     }
 }
