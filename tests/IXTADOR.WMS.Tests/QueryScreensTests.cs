@@ -52,18 +52,32 @@ namespace IXTADOR.WMS.Tests
             }
         }
 
+        private static FrmMain main;
+
         /// <summary>
-        /// Signs in, opens the screen through FrmMain's menu handler and runs body on it; message boxes are
-        /// answered and recorded, and any the body leaves in the list fails the test.
+        /// Signs in, opens the screen through the shown FrmMain's menu handler (one FrmMain for the run, as its
+        /// clock thread outlives a test) and runs body on it, then closes the screen; message boxes are answered
+        /// and recorded, and any the body leaves in the list fails the test.
         /// </summary>
         public static void With<T>(string handler, Action<T, Dialogs> body) where T : Form
         {
             AppSession.SignIn();
-            using (var dlg = new Dialogs())
-            using (var main = new FrmMain())
+            if (main == null)
             {
+                main = new FrmMain();
                 main.Show();
-                body(AppSession.Open<T>(main, handler), dlg);
+            }
+            using (var dlg = new Dialogs())
+            {
+                T f = AppSession.Open<T>(main, handler);
+                try
+                {
+                    body(f, dlg);
+                }
+                finally
+                {
+                    f.Close();
+                }
                 Assert.Empty(dlg.Messages);
             }
         }
