@@ -46,6 +46,7 @@ namespace IXTADOR.WMS.App.Query.StockOut
                 "BoxCount", "单据箱数",
                 "TotalQty", "单据总数",
                 "TotalExpiredDays", "超期天数");
+            dgvMain.Columns["TotalExpiredDays"].DefaultCellStyle.Format = "0.0";
         }
 
         private void BindData()
