@@ -162,13 +162,13 @@ namespace IXTADOR.WMS.App.Mgr.SalesOrderMgr
 		private void SalesOrderComboBox()
 		{
 			IList<SalesFocus> list = new SalesFocusDAL().GetM(string.Empty);
-			cbFC.DataSource = list;
 			// A blank first entry with an empty SFID lets the combo start with no forecast chosen.
 			list.Insert(0, new SalesFocus
 			{
 				BillNo = "",
 				SFID = Guid.Empty
 			});
+			cbFC.DataSource = list;
 			cbFC.DisplayMember = "BillNo";
 			bsFC.DataSource = list;
 		}
