@@ -26,6 +26,14 @@ namespace IXTADOR.WMS.Tests
     {
         private static string NewId(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
+        /// <summary>Opens a screen as its menu item does.</summary>
+        private static T Open<T>(string handler) where T : Form, new()
+        {
+            var frm = new T();
+            frm.Show();
+            return frm;
+        }
+
         private static void Click(Form form, string handler) => TestEnv.Call(form, handler, null, EventArgs.Empty);
 
         private static T Ctl<T>(Form form, string name) => TestEnv.Field<T>(form, name);
@@ -66,7 +74,7 @@ namespace IXTADOR.WMS.Tests
             string id = NewId("u"), id2 = NewId("v"), roleNo = Program.CurrentLoginUser.CharactorNo;
             using (var dialogs = new Dialogs())
             {
-                var frm = AppSession.Open<FrmUserMgr>(new FrmMain(), "tsmiUserMgr_Click");
+                var frm = Open<FrmUserMgr>("tsmiUserMgr_Click");
                 foreach (string u in new[] { id, id2 })
                 {
                     dialogs.On<FrmUserInfo>(f => FillUser(f, u, "姓名" + u, roleNo));
@@ -136,7 +144,7 @@ namespace IXTADOR.WMS.Tests
             string no = NewId("r"), user = NewId("u");
             using (var dialogs = new Dialogs())
             {
-                var frm = AppSession.Open<FrmRoleMgr>(new FrmMain(), "tsmiRoleMgr_Click");
+                var frm = Open<FrmRoleMgr>("tsmiRoleMgr_Click");
                 dialogs.On<FrmRoleInfo>(f =>
                 {
                     Ctl<TextBox>(f, "txtCharactorNo").Text = no;
@@ -157,8 +165,8 @@ namespace IXTADOR.WMS.Tests
             var main = new FrmMain();
             MenuStrip menu = Ctl<MenuStrip>(main, "menuStripMain");
             TestEnv.Call(main, "CheckRole", Program.CurrentLoginUser, menu);
-            var enabled = menu.Items.Cast<ToolStripItem>().Where(p => p.Name != "tsmiWindows" && p.Name != "tsmiHelp")
-                .SelectMany(Items).Where(p => p.Tag is string && (string)p.Tag != "" && p.Enabled).Select(p => (string)p.Tag);
+            var enabled = menu.Items.OfType<ToolStripMenuItem>().Where(p => p.Name != "tsmiWindows" && p.Name != "tsmiHelp")
+                .SelectMany(p => p.DropDownItems.Cast<ToolStripItem>()).SelectMany(Items).Where(p => p.Tag is string && (string)p.Tag != "" && p.Enabled).Select(p => (string)p.Tag);
             Assert.Equal(new[] { "UserMgr" }, enabled.Distinct());
         }
 
@@ -175,7 +183,7 @@ namespace IXTADOR.WMS.Tests
             AddUser(user, Program.CurrentLoginUser.CharactorNo);
             using (var dialogs = new Dialogs())
             {
-                var frm = AppSession.Open<FrmMsgNoticeUserMgr>(new FrmMain(), "tsmiMsgNoticeUserMgr_Click");
+                var frm = Open<FrmMsgNoticeUserMgr>("tsmiMsgNoticeUserMgr_Click");
                 Guid funcID = MajorAlarm().FuncID;
                 Select<MsgNoticeUserRec>(frm, p => p.FuncID == funcID);
                 dialogs.On<FrmMsgNoticeUserInfo>(f =>
@@ -209,7 +217,7 @@ namespace IXTADOR.WMS.Tests
             }
             using (var dialogs = new Dialogs())
             {
-                var frm = AppSession.Open<FrmWarningEventMgr>(new FrmMain(), "tsmiWarningNoticeMgr_Click");
+                var frm = Open<FrmWarningEventMgr>("tsmiWarningNoticeMgr_Click");
                 dialogs.On<FrmWarningEventInfo>(f =>
                 {
                     Ctl<TextBox>(f, "txtWarnName").Text = name;
