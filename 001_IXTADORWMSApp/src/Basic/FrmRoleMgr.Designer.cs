@@ -84,6 +84,7 @@ namespace IXTADOR.WMS.App.Basic
             this.tvRight.Name = "tvRight";
             this.tvRight.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.tvRight_AfterCheck);
             this.bsMain.CurrentChanged += new System.EventHandler(this.bsMain_CurrentChanged);
+            this.bsMain.DataSource = typeof(IXTADOR.WMS.Entity.Basic.Charactor);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(960, 600);

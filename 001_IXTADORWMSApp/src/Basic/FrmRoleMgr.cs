@@ -73,6 +73,10 @@ namespace IXTADOR.WMS.App.Basic
             tvRight.Nodes.Clear();
             AddNodes(tvRight.Nodes, list, null);
             tvRight.ExpandAll();
+            if (tvRight.Nodes.Count > 0)
+            {
+                tvRight.Nodes[0].EnsureVisible();
+            }
         }
 
         /// <summary>
@@ -101,6 +105,7 @@ namespace IXTADOR.WMS.App.Basic
                 return;
             }
             bsMain.DataSource = new BindingCollection<Charactor>(list);
+            dgvMain.AutoResizeColumns();
         }
 
         /// <summary>

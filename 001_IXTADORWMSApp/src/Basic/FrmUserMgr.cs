@@ -74,6 +74,7 @@ namespace IXTADOR.WMS.App.Basic
                 return;
             }
             bsMain.DataSource = new BindingCollection<User>(iList);
+            dgvMain.AutoResizeColumns();
             cbTargetUser.Items.Clear();
             foreach (User u in allList)
             {

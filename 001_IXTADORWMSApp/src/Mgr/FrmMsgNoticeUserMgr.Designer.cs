@@ -86,6 +86,8 @@ namespace IXTADOR.WMS.App.Mgr
             this.dgvDetail.RowTemplate.Height = 23;
             this.dgvDetail.RowStateChanged += new System.Windows.Forms.DataGridViewRowStateChangedEventHandler(this.dgv_RowStateChanged);
             this.bsMain.CurrentChanged += new System.EventHandler(this.bsMain_CurrentChanged);
+            this.bsMain.DataSource = typeof(IXTADOR.WMS.Entity.MsgNoticeUserRec);
+            this.bsDetail.DataSource = typeof(IXTADOR.WMS.Entity.MsgNoticeUserRecDetail);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(960, 600);

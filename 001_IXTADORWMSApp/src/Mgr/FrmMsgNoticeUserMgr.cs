@@ -65,6 +65,7 @@ namespace IXTADOR.WMS.App.Mgr
                 return;
             }
             bsMain.DataSource = new BindingCollection<MsgNoticeUserRec>(list);
+            dgvMain.AutoResizeColumns();
         }
 
         /// <summary>
@@ -86,6 +87,7 @@ namespace IXTADOR.WMS.App.Mgr
                 }
             }
             bsDetail.DataSource = list;
+            dgvDetail.AutoResizeColumns();
         }
 
         private void btnNew_Click(object sender, EventArgs e)

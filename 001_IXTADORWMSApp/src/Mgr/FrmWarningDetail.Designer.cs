@@ -61,6 +61,7 @@ namespace YL.MES.App
             this.btnOK.Text = "确定";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            this.bsUser.DataSource = typeof(IXTADOR.WMS.Entity.User);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(450, 400);
             this.Controls.Add(this.label1);

@@ -38,6 +38,7 @@ namespace YL.MES.App
             try
             {
                 bsUser.DataSource = new UserDAL().Get(string.Empty, string.Empty);
+                dgvUser.AutoResizeColumns();
             }
             catch (Exception ex)
             {

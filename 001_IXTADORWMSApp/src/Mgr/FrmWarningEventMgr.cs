@@ -80,6 +80,7 @@ namespace IXTADOR.WMS.App.Mgr
                 return;
             }
             bsMain.DataSource = new BindingCollection<WarningNoticeRec>(list);
+            dgvMain.AutoResizeColumns();
         }
 
         private void btnQuery_Click(object sender, EventArgs e)
