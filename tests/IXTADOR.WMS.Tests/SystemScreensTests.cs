@@ -26,12 +26,12 @@ namespace IXTADOR.WMS.Tests
     {
         private static string NewId(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        /// <summary>Opens a screen as its menu item does.</summary>
-        private static T Open<T>(string handler) where T : Form, new()
+        /// <summary>Opens a screen through the shown FrmMain's menu handler, so the screen loads as a tab.</summary>
+        private static T Open<T>(string handler) where T : Form
         {
-            var frm = new T();
-            frm.Show();
-            return frm;
+            var main = new FrmMain();
+            main.Show();
+            return AppSession.Open<T>(main, handler);
         }
 
         private static void Click(Form form, string handler) => TestEnv.Call(form, handler, null, EventArgs.Empty);
