@@ -177,7 +177,7 @@ WHERE     (DocID = @id)";
 
             using (var cmd = db.GetSqlStringCommand(sql))
             {
-                db.AddInParameter(cmd, "@id", DbType.String, obj.DocID);
+                db.AddInParameter(cmd, "@id", DbType.Guid, obj.DocID);
                 db.AddInParameter(cmd, "@UserID", DbType.String, obj.UserID);
                 db.AddInParameter(cmd, "@status", DbType.Boolean, obj.RecStatus);
                 return db.ExecuteNonQuery(cmd) > 0;

@@ -143,7 +143,7 @@ WHERE     (KBID = @id)";
 
             using (var cmd = db.GetSqlStringCommand(sql))
             {
-                db.AddInParameter(cmd, "@id", DbType.String, obj.KBID);
+                db.AddInParameter(cmd, "@id", DbType.Guid, obj.KBID);
                 db.AddInParameter(cmd, "@UserID", DbType.String, obj.UserID);
                 db.AddInParameter(cmd, "@status", DbType.Boolean, obj.RecStatus);
                 return db.ExecuteNonQuery(cmd) > 0;
