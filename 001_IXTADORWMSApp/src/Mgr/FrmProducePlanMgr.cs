@@ -63,6 +63,8 @@ namespace IXTADOR.WMS.App.Mgr
                 Program.ShowDBErrorDetailTips(ex, Txt("GetErr", "获取生产计划失败"));
                 return;
             }
+            // 换数据源前回到第一行：Mono 的表格会沿用旧的行位置，新列表行数更少时出错
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<ProducePlan>(list);
         }
 

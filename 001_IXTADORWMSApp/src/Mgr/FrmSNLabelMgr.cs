@@ -56,6 +56,8 @@ namespace IXTADOR.WMS.App.Mgr
                 Program.ShowDBErrorDetailTips(ex, Txt("GetRecErr", "获取标签打印记录失败"));
                 return;
             }
+            // 换数据源前回到第一行：Mono 的表格会沿用旧的行位置，新列表行数更少时出错
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<BoxSNLabelPrintRec>(list);
         }
 
@@ -100,7 +102,7 @@ namespace IXTADOR.WMS.App.Mgr
                 return;
             }
             Program.WriteLog("删除箱SN标签记录:" + rec.SN);
-            BindData();
+            bsMain.RemoveCurrent();
         }
 
         private void dgv_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)

@@ -66,6 +66,8 @@ namespace IXTADOR.WMS.App.Mgr
                 Program.ShowDBErrorDetailTips(ex, Txt("GetErr", "获取盘点计划失败"));
                 return;
             }
+            // 换数据源前回到第一行：Mono 的表格会沿用旧的行位置，新列表行数更少时出错
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<StkCheckPlan>(list);
             bsMain_CurrentChanged(null, null);
         }
@@ -85,6 +87,7 @@ namespace IXTADOR.WMS.App.Mgr
                     Program.ShowDBErrorDetailTips(ex, Txt("GetDetailErr", "获取盘点明细失败"));
                 }
             }
+            bsDetail.Position = 0;
             bsDetail.DataSource = new BindingCollection<StkCheckPlanDetail>(list);
         }
 
@@ -104,6 +107,7 @@ namespace IXTADOR.WMS.App.Mgr
                 bsMain.Add(frm.Instance);
                 bsMain.Position = bsMain.Count - 1;
             }
+            bsMain_CurrentChanged(null, null);
         }
 
         private void btnDelete_Click(object sender, EventArgs e)

@@ -33,7 +33,7 @@ namespace IXTADOR.WMS.App.Mgr
             this.isNew = isNew;
             txtCatName.Text = cat.CatName;
             dgvDetail.AutoGenerateColumns = false;
-            _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "PrdCode", Txt("PrdCode", "品番"));
+            _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "PrdCode", Txt("PrdCode", "品番"), true);
             _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "Qty", Txt("Qty", "数量"));
             _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "DtRemark", Txt("DtRemark", "备注"));
             bsDetail.DataSource = new BindingList<StockOutPlanCatDetail>(cat.DetailList.ToList());
@@ -45,6 +45,31 @@ namespace IXTADOR.WMS.App.Mgr
             return Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, id, defaultTxt);
         }
 
+        /// <summary>
+        /// 添加一行明细；已有明细的数量、备注可在表格中直接修改
+        /// </summary>
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            int qty;
+            if (txtPrdCode.Text.Trim().Length == 0 || !int.TryParse(txtQty.Text.Trim(), out qty) || qty <= 0)
+            {
+                _MsgBox.ShowWarning(Txt("InputDetail", "请输入品番和大于0的数量"));
+                return;
+            }
+            bsDetail.Add(new StockOutPlanCatDetail() { PrdCode = txtPrdCode.Text.Trim(), Qty = qty, DtRemark = txtDtRemark.Text.Trim() });
+            txtPrdCode.Clear();
+            txtQty.Clear();
+            txtDtRemark.Clear();
+        }
+
+        private void btnDel_Click(object sender, EventArgs e)
+        {
+            if (bsDetail.Current != null)
+            {
+                bsDetail.RemoveCurrent();
+            }
+        }
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             dgvDetail.EndEdit();
@@ -54,8 +79,7 @@ namespace IXTADOR.WMS.App.Mgr
                 _MsgBox.ShowWarning(Txt("InputCatName", "请输入分类名称"));
                 return;
             }
-            // 品番为空的行不保存
-            List<StockOutPlanCatDetail> details = ((IList<StockOutPlanCatDetail>)bsDetail.List).Where(p => !string.IsNullOrEmpty(p.PrdCode)).ToList();
+            List<StockOutPlanCatDetail> details = ((IList<StockOutPlanCatDetail>)bsDetail.List).ToList();
             if (details.Any(p => p.Qty <= 0))
             {
                 _MsgBox.ShowWarning(Txt("InputQty", "明细数量必须大于0"));
@@ -66,7 +90,6 @@ namespace IXTADOR.WMS.App.Mgr
             {
                 d.RowID = Guid.NewGuid();
                 d.CatID = instance.CatID;
-                d.PrdCode = d.PrdCode.Trim();
                 d.DtRemark = d.DtRemark ?? string.Empty;
             }
             try

@@ -76,6 +76,8 @@ namespace IXTADOR.WMS.App.Mgr
                 Program.ShowDBErrorDetailTips(ex, Txt("GetErr", "获取出库计划失败"));
                 return;
             }
+            // 换数据源前回到第一行：Mono 的表格会沿用旧的行位置，新列表行数更少时出错
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<StockOutPlan>(list);
             bsMain_CurrentChanged(null, null);
         }
@@ -95,6 +97,7 @@ namespace IXTADOR.WMS.App.Mgr
                     Program.ShowDBErrorDetailTips(ex, Txt("GetCatErr", "获取分类失败"));
                 }
             }
+            bsCat.Position = 0;
             bsCat.DataSource = new BindingCollection<StockOutPlanCat>(list);
             bsCat_CurrentChanged(null, null);
         }
@@ -114,6 +117,7 @@ namespace IXTADOR.WMS.App.Mgr
                     Program.ShowDBErrorDetailTips(ex, Txt("GetDetailErr", "获取分类明细失败"));
                 }
             }
+            bsDetail.Position = 0;
             bsDetail.DataSource = new BindingCollection<StockOutPlanCatDetail>(list);
         }
 
@@ -133,6 +137,7 @@ namespace IXTADOR.WMS.App.Mgr
                 bsMain.Add(frm.Instance);
                 bsMain.Position = bsMain.Count - 1;
             }
+            bsMain_CurrentChanged(null, null);
         }
 
         private void btnEdit_Click(object sender, EventArgs e)

@@ -62,6 +62,8 @@ namespace IXTADOR.WMS.App.Mgr.ESOP
                 Program.ShowDBErrorDetailTips(ex, Txt("GetKBLstErr", "获取看板列表失败"));
                 return;
             }
+            // 换数据源前回到第一行：Mono 的表格会沿用旧的行位置，新列表行数更少时出错
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<KanbanInfo>(list);
         }
 
