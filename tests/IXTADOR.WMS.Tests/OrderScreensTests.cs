@@ -37,7 +37,26 @@ namespace IXTADOR.WMS.Tests
 
         static T Open<T>(string handler) where T : Form
         {
-            return AppSession.Open<T>(new FrmMain(), handler);
+            var main = new FrmMain();
+            main.Show();
+            return AppSession.Open<T>(main, handler);
+        }
+
+        /// <summary>Drives a dialog once its modal loop runs, so the boxes it shows are answered too.</summary>
+        static void On<T>(Dialogs dlg, Action<T> drive) where T : Form
+        {
+            dlg.On<T>(f => f.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    drive(f);
+                }
+                catch (Exception e)
+                {
+                    dlg.Messages.Add(e.ToString());
+                    f.Close();
+                }
+            })));
         }
 
         static void Click(object form, string handler)
@@ -202,14 +221,14 @@ namespace IXTADOR.WMS.Tests
             using (var dlg = new Dialogs())
             {
                 var frm = Open<FrmMaterialMgr>("tsmiMaterialMgr_Click");
-                dlg.On<FrmMaterialInfo>(f => FillMaterial(f, code, "新料", s));
+                On<FrmMaterialInfo>(dlg, f => FillMaterial(f, code, "新料", s));
                 Click(frm, "btnNew_Click");
                 Material m = new MaterialDAL().Get(code, Guid.Empty).Single();
                 Assert.Equal(new object[] { "新料", "Material", s.SID }, new object[] { m.MtrName, m.MaterialType, m.SID });
 
                 F<TextBox>(frm, "txtMtrCode").Text = code;
                 Click(frm, "btnQuery_Click");
-                dlg.On<FrmMaterialInfo>(f => FillMaterial(f, code, "改名", s));
+                On<FrmMaterialInfo>(dlg, f => FillMaterial(f, code, "改名", s));
                 Click(frm, "btnEdit_Click");
                 Assert.Equal("改名", new MaterialDAL().Get(code, Guid.Empty).Single().MtrName);
 
@@ -238,7 +257,7 @@ namespace IXTADOR.WMS.Tests
             {
                 var frm = Open<FrmMaterialMgr>("tsmiMaterialMgr_Click");
                 bool stayedOpen = false;
-                dlg.On<FrmMaterialInfo>(f => { FillMaterial(f, m.MtrCode, "重复", s); stayedOpen = f.Visible; f.Close(); });
+                On<FrmMaterialInfo>(dlg, f => { FillMaterial(f, m.MtrCode, "重复", s); stayedOpen = f.Visible; f.Close(); });
                 Click(frm, "btnNew_Click");
                 Assert.True(stayedOpen);
                 Assert.Equal(m.MtrName, new MaterialDAL().Get(m.MtrCode, Guid.Empty).Single().MtrName);
@@ -264,13 +283,13 @@ namespace IXTADOR.WMS.Tests
                     F<TextBox>(f, "txtReason").Text = "调价";
                     Click(f, "btnOK_Click");
                 };
-                dlg.On<FrmMtrPriceInfo>(f => fill(f, "12.5"));
+                On<FrmMtrPriceInfo>(dlg, f => fill(f, "12.5"));
                 Click(frm, "btnNew_Click");
                 F<TextBox>(frm, "txtMtrName").Text = m.MtrName;
                 Click(frm, "btnQuery_Click");
                 Assert.Equal(12.5m, Rows<MtrPrice>(frm).Single().Price);
 
-                dlg.On<FrmMtrPriceInfo>(f => fill(f, "13"));
+                On<FrmMtrPriceInfo>(dlg, f => fill(f, "13"));
                 Click(frm, "btnEdit_Click");
                 Assert.Equal(13m, Rows<MtrPrice>(frm).Single().Price);
                 Assert.Equal(new[] { 13m, 12.5m }, Rows<MtrPriceHistory>(frm, "bsHistory").Select(h => h.Price));
@@ -283,7 +302,7 @@ namespace IXTADOR.WMS.Tests
 
                 // a second price for the same material is refused
                 bool stayedOpen = false;
-                dlg.On<FrmMtrPriceInfo>(f => { fill(f, "9"); stayedOpen = f.Visible; f.Close(); });
+                On<FrmMtrPriceInfo>(dlg, f => { fill(f, "9"); stayedOpen = f.Visible; f.Close(); });
                 Click(frm, "btnNew_Click");
                 Assert.True(stayedOpen);
                 Assert.Contains("物料价格已审核，不能编辑！", dlg.Messages);
@@ -317,13 +336,13 @@ namespace IXTADOR.WMS.Tests
             {
                 var frm = Open<FrmPBOMMgr>("tsmiPBOMMgr_Click");
                 F<TextBox>(frm, "txtPrdCode").Text = p.PrdCode;
-                dlg.On<FrmPBOMInfo>(f => AddBom(f, p.PrdCode, m, "V1"));
+                On<FrmPBOMInfo>(dlg, f => AddBom(f, p.PrdCode, m, "V1"));
                 Click(frm, "btnNew_Click");
                 PBOMDetail d = Rows<PBOMDetail>(frm, "bsDetail").Single();
                 Assert.Equal(new object[] { m.MtrCode, 40m, 50m }, new object[] { d.MtrCode, d.StdReqQty, d.AllWeight });
 
                 Click(frm, "btnAudit_Click");
-                dlg.On<FrmPBOMInfo>(f => AddBom(f, p.PrdCode, m, "V2"));
+                On<FrmPBOMInfo>(dlg, f => AddBom(f, p.PrdCode, m, "V2"));
                 Click(frm, "btnNew_Click");
                 Select<PBOM>(frm, b => b.VersonNo == "V2");
                 Click(frm, "btnAudit_Click");
@@ -357,7 +376,7 @@ namespace IXTADOR.WMS.Tests
             using (var dlg = new Dialogs())
             {
                 var frm = Open<FrmSalesFocusMgr>("tsmiSalesFocusMgr_Click_1");
-                dlg.On<FrmSalesFocusInfo>(f =>
+                On<FrmSalesFocusInfo>(dlg, f =>
                 {
                     F<ComboBox>(f, "cbCustormer").Text = p.SName;
                     F<ComboBox>(f, "cbPrdCode").Text = p.PrdCode;
@@ -377,7 +396,7 @@ namespace IXTADOR.WMS.Tests
                 Click(frm, "btnAudit_Click");
                 Assert.True(Rows<SalesFocus>(frm).Single().IsAudit);
 
-                dlg.On<FrmMRP>(f =>
+                On<FrmMRP>(dlg, f =>
                 {
                     F<ComboBox>(f, "cbFocusDate").Text = month;
                     Click(f, "btnQuery_Click");
@@ -411,15 +430,17 @@ namespace IXTADOR.WMS.Tests
                 Assert.Equal("销售预测已审核，不能编辑！", dlg.Messages.Last());
 
                 Click(frm, "btnUnAudit_Click");
-                dlg.On<FrmSalesFocusInfo>(f =>
+                int lines = 0;
+                On<FrmSalesFocusInfo>(dlg, f =>
                 {
-                    Assert.Single(F<BindingSource>(f, "bsDetail").List);
+                    lines = F<BindingSource>(f, "bsDetail").Count;
                     F<ComboBox>(f, "cbPrdCode").Text = p.PrdCode;
                     F<TextBox>(f, "txtFocusQty").Text = "30";
                     Click(f, "btnUpdate_Click");
                     Click(f, "btnOK_Click");
                 });
                 Click(frm, "btnEdit_Click");
+                Assert.Equal(1, lines);
                 Assert.Equal(30m, new SalesFocusDAL().GetDetail(string.Empty, sf.SFID).Single().FocusQty);
 
                 Click(frm, "btnDelete_Click");
@@ -471,12 +492,14 @@ namespace IXTADOR.WMS.Tests
                 var frm = Open<FrmPurchaseOrderMgr>("tsmiPurchaseMgr_Click");
                 Action<FrmPurchaseOrderInfo, string, string> line = (f, qty, button) =>
                 {
+                    // the material is picked in the combo, which shows its price
+                    F<BindingSource>(f, "bsMaterial").Position = 0;
                     Select<Material>(f, x => x.MtrID == m.MtrID, "bsMaterial");
                     F<TextBox>(f, "txtFocusQty").Text = qty;
                     Click(f, button);
                     Click(f, "btnOK_Click");
                 };
-                dlg.On<FrmPurchaseOrderInfo>(f => line(f, "100", "btnAddMtr_Click"));
+                On<FrmPurchaseOrderInfo>(dlg, f => line(f, "100", "btnAddMtr_Click"));
                 Click(frm, "btnNew_Click");
                 F<TextBox>(frm, "txtMtrCode").Text = m.MtrCode;
                 Click(frm, "btnQuery_Click");
@@ -485,8 +508,9 @@ namespace IXTADOR.WMS.Tests
                 PurchaseOrderDetail d = Rows<PurchaseOrderDetail>(frm, "bsDetail").Single();
                 Assert.Equal(new object[] { 100m, 300m, 3m }, new object[] { d.PurchaseQty, d.Amount, d.MtrPrice });
 
-                dlg.On<FrmPurchaseOrderInfo>(f => line(f, "200", "btnEdit_Click"));
+                On<FrmPurchaseOrderInfo>(dlg, f => line(f, "200", "btnEdit_Click"));
                 Click(frm, "btnEdit_Click");
+                Assert.True(dlg.Messages.Count == 0, string.Join("|", dlg.Messages));
                 Assert.Equal(new object[] { 200m, 600m }, new PurchaseOrderDAL().GetDetail(po.POID).Select(x => new object[] { x.PurchaseQty, x.Amount }).Single());
 
                 Click(frm, "btnAudit_Click");
@@ -509,7 +533,7 @@ namespace IXTADOR.WMS.Tests
             using (var dlg = new Dialogs())
             {
                 var frm = Open<FrmSalesOrderMgr>("tsmiSalesOrderMgr_Click_1");
-                dlg.On<FrmSalesOrderInfo>(f =>
+                On<FrmSalesOrderInfo>(dlg, f =>
                 {
                     F<ComboBox>(f, "cbFC").Text = sf.BillNo;
                     F<ComboBox>(f, "cbPrdCode").Text = p.PrdCode;
@@ -521,6 +545,7 @@ namespace IXTADOR.WMS.Tests
                 Click(frm, "btnNew_Click");
                 F<TextBox>(frm, "txtSName").Text = p.SName;
                 Click(frm, "btnQuery_Click");
+                Assert.True(Rows<SalesOrder>(frm).Count == 1, string.Join("|", dlg.Messages));
                 Assert.Equal(sf.BillNo, Rows<SalesOrder>(frm).Single().BillNo);
                 // 250 at 2 = 500; 24 a box gives 11 boxes; 4 boxes a pallet gives 3 pallets
                 SalesOrderDetail d = Rows<SalesOrderDetail>(frm, "bsDetail").Single();
