@@ -69,9 +69,9 @@ namespace IXTADOR.WMS.App.Mgr.SalesOrderMgr
 
             _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "PrdCode", T("PrdCode", "品番"), false, true);
             _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "FocusQty", T("FocusQty", "月FC数量"), false, true).DefaultCellStyle.Format = "N0";
-            _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "ReqQty", T("ReqQty", "当日出货数量"), false, true);
-            _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "BoxNum", T("BoxNum", "箱数"), false, true);
-            _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "PalletNum", T("PalletNum", "卡板数"), false, true);
+            _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "ReqQty", T("ReqQty", "当日出货数量"), false, true).DefaultCellStyle.Format = "0.####";
+            _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "BoxNum", T("BoxNum", "箱数"), false, true).DefaultCellStyle.Format = "0.####";
+            _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "PalletNum", T("PalletNum", "卡板数"), false, true).DefaultCellStyle.Format = "0.####";
             _DataGridView.BuildCol<DataGridViewTextBoxColumn>(dgvDetail, "OutAmount", T("OutAmount", "金额"), false, true).DefaultCellStyle.Format = "#,0.####";
         }
 
