@@ -151,15 +151,18 @@ namespace IXTADOR.WMS.Tests
         }
 
         /// <summary>An audited forecast for one product, without going through the screen.</summary>
-        static SalesFocus NewFocus(PrdStdInfo p, decimal qty)
+        static SalesFocus NewFocus(PrdStdInfo p, decimal qty, string month = "209901", bool audit = true)
         {
-            var f = new SalesFocus { SFID = Guid.NewGuid(), BillNo = "SF-" + U(), SalesMan = "业务", SName = p.SName, UserID = "admin", FocusDate = "209901", IsAudit = true, AuditUserID = "admin" };
+            var f = new SalesFocus { SFID = Guid.NewGuid(), BillNo = "SF-" + U(), SalesMan = "业务", SName = p.SName, UserID = "admin", FocusDate = month, IsAudit = audit, AuditUserID = "admin" };
             InTrans(t =>
             {
                 new SalesFocusDAL().Add(t, f);
                 new SalesFocusDAL().AddDetail(t, new List<SalesFocusDetail> { new SalesFocusDetail { DetailID = Guid.NewGuid(), SFID = f.SFID, PrdCode = p.PrdCode, FocusQty = qty, Amount = qty } });
             });
-            new SalesFocusDAL().UpdateIsAudit(f);
+            if (audit)
+            {
+                new SalesFocusDAL().UpdateIsAudit(f);
+            }
             return f;
         }
 
@@ -414,6 +417,41 @@ namespace IXTADOR.WMS.Tests
                 MtrRequirementDetail d = Rows<MtrRequirementDetail>(req, "bsDetail").Single();
                 Assert.Equal(new object[] { m.MtrCode, 5m }, new object[] { d.MtrCode, d.ReqQty });
             }
+        }
+
+        [Fact]
+        public void MrpNetsAuditedForecastsAgainstProductStockThenMaterialStock()
+        {
+            string month = new Random().Next(2100, 2900) + "08";
+            Supplier s = NewSupplier();
+            PrdStdInfo covered = NewProduct(2), partly = NewProduct(2), unaudited = NewProduct(2);
+            Material m = NewMaterial(s);
+            foreach (PrdStdInfo p in new[] { covered, partly, unaudited })
+            {
+                NewBom(p.PrdCode, m, 50, true);
+            }
+            Exec("INSERT INTO StockInventory(PrdCode, Qty) VALUES (@p, 200)", "@p", covered.PrdCode);
+            Exec("INSERT INTO StockInventory(PrdCode, Qty) VALUES (@p, 30)", "@p", partly.PrdCode);
+            Exec("INSERT INTO BL.MtrRealTimeStock(MtrID, StkQty) VALUES (@m, 100)", "@m", m.MtrID);
+            NewFocus(covered, 100, month);
+            SalesFocus sf = NewFocus(partly, 100, month);
+            NewFocus(unaudited, 100, month, false);
+            List<MtrRequirementDetail> lines = null;
+            using (var dlg = new Dialogs())
+            {
+                var frm = Open<FrmSalesFocusMgr>("tsmiSalesFocusMgr_Click_1");
+                On<FrmMRP>(dlg, f =>
+                {
+                    F<ComboBox>(f, "cbFocusDate").Text = month;
+                    Click(f, "btnQuery_Click");
+                    Click(f, "btnCal_Click");
+                    lines = F<BindingSource>(f, "bsMtrReq").List.Cast<MtrRequirementDetail>().ToList();
+                    f.Close();
+                });
+                Click(frm, "btnMRP_Click");
+            }
+            // 200 in stock covers 100; 30 leaves 70 pieces × 2 kg loss weight = 140 kg against 100 kg of stock
+            Assert.Equal(new object[] { sf.BillNo, partly.PrdCode, m.MtrCode, 40m }, lines.Select(d => new object[] { d.FCBillNo, d.PrdCode, d.MtrCode, d.ReqQty }).Single());
         }
 
         [Fact]
