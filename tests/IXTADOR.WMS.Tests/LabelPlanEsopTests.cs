@@ -213,7 +213,7 @@ namespace IXTADOR.WMS.Tests
             Set(frm, "txtIPAddr", ip);
             Click(frm, "btnQuery_Click");
             KanbanInfo kb = Rows<KanbanInfo>(frm).Single();
-            Assert.Equal(name, kb.KBName);
+            Assert.Equal(name, TestEnv.Field<DataGridView>(frm, "dgvMain").Rows[0].Cells["KBName"].Value);
             Assert.True(kb.RecStatus);
 
             using (new Dialogs().On<FrmKanbanInfo>(Fill<FrmKanbanInfo>(f => Set(f, "txtKBName", name + "B"))))
