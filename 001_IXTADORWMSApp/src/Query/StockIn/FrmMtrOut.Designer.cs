@@ -1,0 +1,202 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace IXTADOR.WMS.App.Query.StockIn
+{
+    partial class FrmMtrOut
+    {
+        private IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.toolStrip1 = new ToolStrip();
+            this.btnExport = new ToolStripButton();
+            this.groupBox1 = new GroupBox();
+            this.label1 = new Label();
+            this.dtFrom = new DateTimePicker();
+            this.label2 = new Label();
+            this.dtTo = new DateTimePicker();
+            this.btnQuery = new Button();
+            this.groupBox2 = new GroupBox();
+            this.dgvMain = new DataGridView();
+            this.groupBox3 = new GroupBox();
+            this.dgvDetail = new DataGridView();
+            this.bsMain = new BindingSource(this.components);
+            this.bsDetail = new BindingSource(this.components);
+            this.toolStrip1.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.groupBox2.SuspendLayout();
+            this.groupBox3.SuspendLayout();
+            ((ISupportInitialize)(this.dgvMain)).BeginInit();
+            ((ISupportInitialize)(this.dgvDetail)).BeginInit();
+            ((ISupportInitialize)(this.bsMain)).BeginInit();
+            ((ISupportInitialize)(this.bsDetail)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // toolStrip1
+            // 
+            this.toolStrip1.GripStyle = ToolStripGripStyle.Hidden;
+            this.toolStrip1.ImageScalingSize = new Size(20, 20);
+            this.toolStrip1.Items.AddRange(new ToolStripItem[] {
+            this.btnExport});
+            this.toolStrip1.Name = "toolStrip1";
+            // 
+            // btnExport
+            // 
+            this.btnExport.Image = global::IXTADOR.WMS.App.Properties.Resources.export_new;
+            this.btnExport.Name = "btnExport";
+            this.btnExport.Text = "导出";
+            this.btnExport.TextImageRelation = TextImageRelation.ImageAboveText;
+            this.btnExport.Click += new EventHandler(this.btnExport_Click);
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.label1);
+            this.groupBox1.Controls.Add(this.dtFrom);
+            this.groupBox1.Controls.Add(this.label2);
+            this.groupBox1.Controls.Add(this.dtTo);
+            this.groupBox1.Controls.Add(this.btnQuery);
+            this.groupBox1.Dock = DockStyle.Top;
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new Size(984, 58);
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "查询条件";
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new Point(12, 26);
+            this.label1.Name = "label1";
+            this.label1.Text = "开始时间";
+            // 
+            // dtFrom
+            // 
+            this.dtFrom.Location = new Point(66, 22);
+            this.dtFrom.Name = "dtFrom";
+            this.dtFrom.Size = new Size(150, 21);
+            this.dtFrom.CustomFormat = "yyyy-MM-dd HH:mm";
+            this.dtFrom.Format = DateTimePickerFormat.Custom;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new Point(230, 26);
+            this.label2.Name = "label2";
+            this.label2.Text = "结束时间";
+            // 
+            // dtTo
+            // 
+            this.dtTo.Location = new Point(284, 22);
+            this.dtTo.Name = "dtTo";
+            this.dtTo.Size = new Size(150, 21);
+            this.dtTo.CustomFormat = "yyyy-MM-dd HH:mm";
+            this.dtTo.Format = DateTimePickerFormat.Custom;
+            // 
+            // btnQuery
+            // 
+            this.btnQuery.Location = new Point(448, 20);
+            this.btnQuery.Name = "btnQuery";
+            this.btnQuery.Size = new Size(75, 23);
+            this.btnQuery.Text = "查询";
+            this.btnQuery.UseVisualStyleBackColor = true;
+            this.btnQuery.Click += new EventHandler(this.btnQuery_Click);
+            // 
+            // groupBox2
+            // 
+            this.groupBox2.Controls.Add(this.dgvMain);
+            this.groupBox2.Dock = DockStyle.Fill;
+            this.groupBox2.Name = "groupBox2";
+            this.groupBox2.TabStop = false;
+            this.groupBox2.Text = "查询结果";
+            // 
+            // dgvMain
+            // 
+            this.dgvMain.AllowUserToAddRows = false;
+            this.dgvMain.AllowUserToDeleteRows = false;
+            this.dgvMain.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgvMain.BackgroundColor = Color.White;
+            this.dgvMain.Dock = DockStyle.Fill;
+            this.dgvMain.Name = "dgvMain";
+            this.dgvMain.ReadOnly = true;
+            this.dgvMain.RowTemplate.Height = 23;
+            this.dgvMain.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            // 
+            // groupBox3
+            // 
+            this.groupBox3.Controls.Add(this.dgvDetail);
+            this.groupBox3.Dock = DockStyle.Bottom;
+            this.groupBox3.Name = "groupBox3";
+            this.groupBox3.Size = new Size(984, 220);
+            this.groupBox3.TabStop = false;
+            this.groupBox3.Text = "明细";
+            // 
+            // dgvDetail
+            // 
+            this.dgvDetail.AllowUserToAddRows = false;
+            this.dgvDetail.AllowUserToDeleteRows = false;
+            this.dgvDetail.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgvDetail.BackgroundColor = Color.White;
+            this.dgvDetail.Dock = DockStyle.Fill;
+            this.dgvDetail.Name = "dgvDetail";
+            this.dgvDetail.ReadOnly = true;
+            this.dgvDetail.RowTemplate.Height = 23;
+            this.dgvDetail.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            // 
+            // bsMain
+            // 
+            this.bsMain.CurrentChanged += new EventHandler(this.bsMain_CurrentChanged);
+            // 
+            // FrmMtrOut
+            // 
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.White;
+            this.ClientSize = new Size(984, 561);
+            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.groupBox3);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.toolStrip1);
+            this.Name = "FrmMtrOut";
+            this.Text = "物料出库查询";
+            this.Load += new EventHandler(this.FrmMtrOut_Load);
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupBox2.ResumeLayout(false);
+            this.groupBox3.ResumeLayout(false);
+            ((ISupportInitialize)(this.dgvMain)).EndInit();
+            ((ISupportInitialize)(this.dgvDetail)).EndInit();
+            ((ISupportInitialize)(this.bsMain)).EndInit();
+            ((ISupportInitialize)(this.bsDetail)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private ToolStrip toolStrip1;
+        private ToolStripButton btnExport;
+        private GroupBox groupBox1;
+        private Label label1;
+        private DateTimePicker dtFrom;
+        private Label label2;
+        private DateTimePicker dtTo;
+        private Button btnQuery;
+        private GroupBox groupBox2;
+        private DataGridView dgvMain;
+        private GroupBox groupBox3;
+        private DataGridView dgvDetail;
+        private BindingSource bsMain;
+        private BindingSource bsDetail;
+    }
+}
