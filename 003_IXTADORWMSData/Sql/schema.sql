@@ -521,7 +521,7 @@ GO
 CREATE TABLE dbo.MtrLablePrint (
     BatchNo nvarchar(200) NULL,
     ColorCode nvarchar(200) NULL,
-    IncomDate datetime NULL,
+    InComDate datetime NULL,
     ModifyTime datetime NULL,
     PODetailID uniqueidentifier NULL,
     PrdCode nvarchar(200) NULL,
