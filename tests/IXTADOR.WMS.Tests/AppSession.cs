@@ -1,12 +1,10 @@
+using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IXTADOR.WMS.App;
 using IXTADOR.WMS.Common;
-using IXTADOR.WMS.Data;
-using IXTADOR.WMS.Data.BaseInfo;
-using IXTADOR.WMS.Entity;
 using TabPage = JacksiroKe.MdiTabCtrl.TabPage;
 
 namespace IXTADOR.WMS.Tests
@@ -24,10 +22,29 @@ namespace IXTADOR.WMS.Tests
             {
                 langs.SetValue(null, TestEnv.Call(typeof(Program), "GetLanguageWrapper"));
             }
-            User user = new UserDAL().Get(userId, _DataFun._String.GetHash(password), out bool isExists);
-            user.UserID = userId;
-            user.AccessRightSet = new UserRoleDAL().Get(user.CharactorNo);
-            Program.CurrentLoginUser = user;
+            // Main: the login dialog, then its LoginUser.
+            using (var dialogs = new Dialogs().On<FrmLogin>(f =>
+            {
+                TestEnv.Field<TextBox>(f, "txtUserID").Text = userId;
+                TestEnv.Field<TextBox>(f, "txtPwd").Text = password;
+                // Posted, so that a refusal's message box is answered from the dialog's own loop.
+                f.BeginInvoke(new Action(() =>
+                {
+                    TestEnv.Call(f, "btnOK_Click", null, EventArgs.Empty);
+                    if (f.DialogResult != DialogResult.OK)
+                    {
+                        f.DialogResult = DialogResult.Cancel;
+                    }
+                }));
+            }))
+            using (FrmLogin login = new FrmLogin())
+            {
+                if (login.ShowDialog() != DialogResult.OK)
+                {
+                    throw new InvalidOperationException(userId + " was not let in: " + string.Join(" ", dialogs.Messages));
+                }
+                Program.CurrentLoginUser = login.LoginUser;
+            }
             Program.Settings = ConfigHelper.GetSettings(Application.StartupPath + "\\" + Program.settings_file_name, out bool isDefault);
         }
 

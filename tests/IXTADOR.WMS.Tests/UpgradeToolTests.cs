@@ -30,11 +30,9 @@ namespace IXTADOR.WMS.Tests
                 var psi = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" 99999 \"{2}\"", Path.Combine(dir, "UpgradeToolEx.exe"), client, version))
                 {
                     UseShellExecute = false,
-                    RedirectStandardOutput = true,
                 };
                 using (Process tool = Process.Start(psi))
                 {
-                    tool.StandardOutput.ReadToEnd();
                     Assert.True(tool.WaitForExit(30000));
                 }
                 Assert.Equal("new settings", File.ReadAllText(Path.Combine(dir, "Settings.DLL")));
