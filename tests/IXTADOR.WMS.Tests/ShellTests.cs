@@ -139,9 +139,13 @@ namespace IXTADOR.WMS.Tests
                 var tagged = menu.Values.Where(i => i.Tag is string && i.OwnerItem != null && i.OwnerItem.Name != "tsmiHelp");
                 Assert.Equal(new[] { "tsmiUserMgr" }, tagged.Where(i => i.Enabled).Select(i => i.Name));
                 // The side tree holds enabled items only, that one among them.
-                var tree = Nodes(TestEnv.Field<TreeView>(main, "tvMenuEx").Nodes).ToList();
+                var tvMenuEx = TestEnv.Field<TreeView>(main, "tvMenuEx");
+                var tree = Nodes(tvMenuEx.Nodes).ToList();
                 Assert.All(tree, n => Assert.True(menu.ContainsKey(n.Name) && menu[n.Name].Enabled, n.Text));
-                Assert.Contains(tree, n => n.Name == "tsmiUserMgr");
+                // Its node opens the screen as a tab.
+                TreeNode node = tree.Single(n => n.Name == "tsmiUserMgr");
+                TestEnv.Call(main, "tvMenuEx_NodeMouseClick", tvMenuEx, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+                Assert.Contains(TestEnv.Field<JacksiroKe.MdiTabCtrl.TabControl>(main, "tabControl1").TabPages, p => p.Form is FrmUserMgr);
             }
             finally
             {
