@@ -82,7 +82,7 @@ namespace IXTADOR.WMS.App.Mgr
             _DataGridView.BuildCol<DataGridViewTextBoxColumn>(this.dgvMain, "Currency", strText, false, true);
 
             strText = Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "TaxRate(%)", "税率（%）");
-            DataGridViewTextBoxColumn dgvCol = _DataGridView.BuildCol<DataGridViewTextBoxColumn>(this.dgvMain, "TaxRate(%)", strText, false, true);
+            DataGridViewTextBoxColumn dgvCol = _DataGridView.BuildCol<DataGridViewTextBoxColumn>(this.dgvMain, "TaxRate", strText, false, true);
             // The tax rate shows at most four decimals and drops trailing zeros, so 13.5000 is
             // shown as "13.5".
             dgvCol.DefaultCellStyle.Format = "0.####";

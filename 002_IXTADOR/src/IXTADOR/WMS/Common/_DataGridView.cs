@@ -19,6 +19,19 @@ namespace IXTADOR.WMS.Common
             col.ReadOnly = readOnly;
             col.Visible = visible;
             dgv.Columns.Add(col);
+            // Mono binds columns only to a source that already holds a list: rebind when the BindingSource gets one
+            BindingSource bs = dgv.DataSource as BindingSource;
+            if (bs != null && dgv.Columns.Count == 1)
+            {
+                bs.DataSourceChanged += (s, e) =>
+                {
+                    if (dgv.DataSource == bs && !col.IsDataBound)
+                    {
+                        dgv.DataSource = null;
+                        dgv.DataSource = bs;
+                    }
+                };
+            }
             return col;
         }
     }
