@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using IXTADOR.WMS.App.Mgr;
 using IXTADOR.WMS.Data.Mgr;
+using IXTADOR.WMS.Entity;
 using IXTADOR.WMS.Entity.Mgr;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
@@ -148,6 +149,119 @@ namespace IXTADOR.WMS.Tests
             }
             Assert.Empty(new SupplierDAL().Get(code));
             Assert.Empty(Column(screen, "SCode"));
+            screen.Close();
+        }
+
+        [Fact]
+        public void J20_CustomerIsAddedFoundAuditedExportedAndDeleted()
+        {
+            string code = Unique("C");
+            var screen = Show(new FrmCustomerMgr());
+            using (new Dialogs().On<FrmCustomerInfo>(f =>
+            {
+                Set(f, "txtSCode", code);
+                Set(f, "txtSName", "客户" + code);
+                Set(f, "txtReceiveUser", "李四");
+                TestEnv.Field<ComboBox>(f, "cbCurrency").SelectedIndex = 2;
+                Set(f, "txtPaymentCycle", "45");
+                Set(f, "txtTaxRate", "6");
+                Ok(f);
+            }))
+            {
+                Click(screen, "btnNew_Click");
+            }
+            Set(screen, "txtSName", "客户" + code);
+            Click(screen, "btnQuery_Click");
+            Assert.Equal(new object[] { code }, Column(screen, "SCode"));
+            Assert.Equal("USD", Column(screen, "Currency").Single());
+
+            using (new Dialogs())
+            {
+                Click(screen, "btnAudit_Click");
+            }
+            Assert.True(new CustomerDAL().Get(code, null).Single().IsAudit);
+
+            List<List<string>> rows = Export(screen);
+            Assert.Equal(new[] { "客户代码", "客户名称", "联系人名称", "联系电话", "收货人", "收货地址", "收货人联系电话", "币种", "税率（%）", "账期（天）", "创建人", "创建时间" }, rows[0]);
+            Assert.Equal(new[] { code, "客户" + code, "", "", "李四" }, rows[1].Take(5));
+            Assert.Equal(2, rows.Count);
+
+            using (new Dialogs())
+            {
+                Click(screen, "btnUnAudit_Click");
+                Click(screen, "btnDelete_Click_1");
+            }
+            Assert.Empty(new CustomerDAL().Get(code, null));
+            screen.Close();
+        }
+
+        /// <summary>An audited customer, a colour and a box model for the product-standard pick lists.</summary>
+        private static Customer SeedCustomer()
+        {
+            var c = new Customer { SID = Guid.NewGuid(), SCode = Unique("C"), SName = Unique("客户"), Currency = "RMB", UserID = "admin", IsAudit = true, AuditUserID = "admin" };
+            new CustomerDAL().Add(c);
+            new CustomerDAL().UpdateIsAudit(c);
+            return c;
+        }
+
+        private static Action<FrmPrdStdInfo> FillPrdStd(string prdCode, string customer) => f =>
+        {
+            foreach (var name in new[] { "txtModelName", "txtPrdName", "txtPallet", "txtProfile", "txtSpec", "txtGate", "txtFormingPriceCycle", "txtAccess" })
+            {
+                Set(f, name, name.Substring(3) + "1");
+            }
+            Set(f, "txtPrdCode", prdCode);
+            foreach (var name in new[] { "txtStdQty", "txtFormingMachineTons", "txtPrdPriceWeight", "txtRecyclingRatio", "txtRunnerQuoteWeight", "txtPackagingMaterialPrice", "txtLow", "txtHigh", "txtModelingPrice", "txtExpiredDay" })
+            {
+                Set(f, name, "10");
+            }
+            ComboBox cb = TestEnv.Field<ComboBox>(f, "cbCustormer");
+            cb.SelectedIndex = cb.FindStringExact(customer);
+            Ok(f);
+        };
+
+        [Fact]
+        public void J21_ProductStandardIsAddedLockedUnlockedAndExported()
+        {
+            Customer customer = SeedCustomer();
+            string prd = Unique("P");
+            FrmPrdStdMgr screen;
+            using (new Dialogs())
+            {
+                screen = Show(new FrmPrdStdMgr());
+            }
+            using (var dialogs = new Dialogs().On(FillPrdStd(prd, customer.SName)))
+            {
+                Click(screen, "btnNew_Click");
+                Assert.Empty(dialogs.Messages);
+            }
+            Set(screen, "txtPrdCode", prd);
+            Click(screen, "btnQuery_Click");
+            Assert.Equal(new object[] { customer.SName }, Column(screen, "SName"));
+            Assert.Equal("Y", Column(screen, "RecStatusStr").Single());
+
+            using (new Dialogs())
+            {
+                Click(screen, "btnLock_Click");
+            }
+            Assert.Equal("N", Column(screen, "RecStatusStr").Single());
+            using (var dialogs = new Dialogs())
+            {
+                Click(screen, "btnLock_Click");
+                Assert.Equal(new[] { "当前已经是停用状态" }, dialogs.Messages);
+            }
+            Click(screen, "btnQuery_Click");
+            Assert.Equal("N", Column(screen, "RecStatusStr").Single());
+            using (new Dialogs())
+            {
+                Click(screen, "btnUnLock_Click");
+            }
+            Click(screen, "btnQuery_Click");
+            Assert.Equal("Y", Column(screen, "RecStatusStr").Single());
+
+            List<List<string>> rows = Export(screen);
+            Assert.Equal(new[] { "机种名", "客户", "品番", "品名" }, rows[0].Take(4));
+            Assert.Equal(new[] { "ModelName1", customer.SName, prd, "PrdName1" }, rows[1].Take(4));
             screen.Close();
         }
     }

@@ -85,6 +85,7 @@ SELECT A.PrdCode,ModelName,PrdName,A.SName,Pallet,Profile,Gate,A.Color,ModelingP
                             = ReaderHelper.GetValue<decimal>(dataReader, "StkExpiredDay");
                         priceInfo.UserID = ReaderHelper.GetValue<string>(dataReader, "UserID");
                         priceInfo.ModifyTime = ReaderHelper.GetValue<DateTime>(dataReader, "ModifyTime");
+                        priceInfo.RecStatus = ReaderHelper.GetValue<bool>(dataReader, "RecStatus");
                         priceInfo.IsAudit = ReaderHelper.GetValue<bool>(dataReader, "IsAudit");
                         priceInfo.AuditTime = ReaderHelper.GetValue<DateTime>(dataReader, "AuditTime");
                         priceInfo.AuditUserID = ReaderHelper.GetValue<string>(dataReader, "AuditUserID");
