@@ -5,7 +5,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IXTADOR.WMS.App.Mgr;
+using IXTADOR.WMS.App.Mgr.MtrPriceMgr;
 using IXTADOR.WMS.Data.Mgr;
+using IXTADOR.WMS.Data.Query.StockIn;
+using IXTADOR.WMS.Entity.Query.StockIn;
 using IXTADOR.WMS.Entity;
 using IXTADOR.WMS.Entity.Mgr;
 using NPOI.SS.UserModel;
@@ -263,6 +266,165 @@ namespace IXTADOR.WMS.Tests
             Assert.Equal(new[] { "机种名", "客户", "品番", "品名" }, rows[0].Take(4));
             Assert.Equal(new[] { "ModelName1", customer.SName, prd, "PrdName1" }, rows[1].Take(4));
             screen.Close();
+        }
+
+        /// <summary>An audited product standard of a seeded customer.</summary>
+        private static PrdStdInfo SeedPrdStd()
+        {
+            Customer c = SeedCustomer();
+            var p = new PrdStdInfo { PrdCode = Unique("P"), ModelName = "M", PrdName = "品", SName = c.SName, UserID = "admin", IsAudit = true, AuditUserID = "admin" };
+            new PrdStdInfoDAL().Add(p);
+            new PrdStdInfoDAL().UpdateIsAudit(p);
+            return p;
+        }
+
+        private static Action<FrmPrdPriceInfo> FillPrice(string prdCode, string price, string reason) => f =>
+        {
+            if (prdCode != null)
+            {
+                TestEnv.Field<ComboBox>(f, "cbPrdCode").SelectedValue = prdCode;
+            }
+            Set(f, "txtPrice", price);
+            Set(f, "txtReson", reason);
+            Ok(f);
+        };
+
+        [Fact]
+        public void J22_ProductPriceChangesWriteTheHistory()
+        {
+            PrdStdInfo prd = SeedPrdStd();
+            FrmPrdPriceMgr screen;
+            using (new Dialogs())
+            {
+                screen = Show(new FrmPrdPriceMgr());
+            }
+            using (var dialogs = new Dialogs().On(FillPrice(prd.PrdCode, "12.5", "初始定价")))
+            {
+                Click(screen, "btnNew_Click");
+                Assert.Empty(dialogs.Messages);
+            }
+            Select<PrdPrice>(screen, p => p.PrdCode == prd.PrdCode);
+            Assert.Equal(new object[] { 12.5m }, Column(screen, "Price", "dgvHistory"));
+
+            using (new Dialogs().On(FillPrice(null, "13", "调价")))
+            {
+                Click(screen, "btnEdit_Click");
+            }
+            Select<PrdPrice>(screen, p => p.PrdCode == prd.PrdCode);
+            PrdPrice row = (PrdPrice)TestEnv.Field<BindingSource>(screen, "bsMain").Current;
+            Assert.Equal(13m, row.Price);
+            Assert.Equal(prd.SName, row.SName);
+            Assert.Equal(new object[] { 13m, 12.5m }, Column(screen, "Price", "dgvHistory"));
+            Assert.Equal(new object[] { "调价", "初始定价" }, Column(screen, "MtReason", "dgvHistory"));
+
+            using (var dialogs = new Dialogs())
+            {
+                Click(screen, "btnAudit_Click");
+                Select<PrdPrice>(screen, p => p.PrdCode == prd.PrdCode);
+                Click(screen, "btnEdit_Click");
+                Assert.Equal("品番价格已审核，不能编辑！", dialogs.Messages.Last());
+            }
+            Assert.True(new PrdPriceDAL().Get(prd.PrdCode).Single().IsAudit);
+            screen.Close();
+        }
+
+        private static List<PrdReturnGoods> Returns(string customer) =>
+            new PrdReturnGoodsDAL().Get(DateTime.Now.AddDays(-1), DateTime.Now.AddHours(1), customer);
+
+        [Fact]
+        public void J50_ProductReturnIsAddedEditedAuditedAndExported()
+        {
+            PrdStdInfo prd = SeedPrdStd();
+            var screen = Show(new FrmPrdReturnMgr());
+            using (var dialogs = new Dialogs().On<FrmPrdReturnInfo>(f =>
+            {
+                ComboBox cb = TestEnv.Field<ComboBox>(f, "cbCustomer");
+                cb.SelectedIndex = cb.FindStringExact(prd.SName);
+                TestEnv.Field<ComboBox>(f, "cbPrdCode").SelectedItem = prd.PrdCode;
+                Set(f, "txtQty", "5");
+                Ok(f);
+            }))
+            {
+                Click(screen, "btnNew_Click");
+                Assert.Empty(dialogs.Messages);
+            }
+            PrdReturnGoods saved = Returns(prd.SName).Single();
+            Assert.Equal(prd.PrdCode, saved.PrdCode);
+            Assert.StartsWith("RT-" + saved.SCode + "-", saved.BillNo);
+
+            TestEnv.Field<DateTimePicker>(screen, "dtTo").Value = DateTime.Now.AddHours(1);
+            Set(screen, "txtCustomer", prd.SName);
+            Click(screen, "btnQuery_Click");
+            Assert.Equal(new object[] { 5 }, Column(screen, "Qty"));
+            using (new Dialogs().On<FrmPrdReturnInfo>(f => { Set(f, "txtQty", "7"); Ok(f); }))
+            {
+                Click(screen, "btnEdit_Click");
+            }
+            Assert.Equal(7, Returns(prd.SName).Single().Qty);
+
+            using (var dialogs = new Dialogs())
+            {
+                Click(screen, "btnAudit_Click");
+                Click(screen, "btnDelete_Click");
+                Assert.Equal(new[] { "确认审核选中的退库记录？", "审核完成！", "已审核的记录不可删除" }, dialogs.Messages);
+            }
+            Assert.True(Returns(prd.SName).Single().AuditStatus);
+            Assert.Equal("admin", Column(screen, "AuditUserID").Single());
+
+            List<List<string>> rows = Export(screen);
+            Assert.Equal(new[] { "客户名称", "品番", "退货数量", "创建人", "创建时间" }, rows[0]);
+            Assert.Equal(new[] { prd.SName, prd.PrdCode, "7", "admin" }, rows[1].Take(4));
+            screen.Close();
+        }
+
+        [Fact]
+        public void AuditedSupplierRefusesEditAndUnauditedRefusesUnaudit()
+        {
+            var s = new Supplier { SID = Guid.NewGuid(), SCode = Unique("S"), SName = "审", Currency = "RMB", UserID = "admin", IsAudit = true, AuditUserID = "admin" };
+            new SupplierDAL().Add(s);
+            new SupplierDAL().UpdateIsAudit(s);
+            var screen = Show(new FrmSupplierMgr());
+            Set(screen, "txtSCode", s.SCode);
+            Click(screen, "btnQuery_Click");
+            using (var dialogs = new Dialogs().On<FrmSupplierInfo>(f => { f.Close(); throw new InvalidOperationException("edit dialog opened"); }))
+            {
+                Click(screen, "btnEdit_Click");
+                Click(screen, "btnAudit_Click");
+                Click(screen, "btnUnAudit_Click");
+                Click(screen, "btnUnAudit_Click");
+                Assert.Equal(new[] { "供应商已审核，不能编辑！", "供应商已审核！", "确认反审选中的供应商？", "反审成功！", "选中的供应商未进行审核！" }, dialogs.Messages);
+            }
+            Supplier read = new SupplierDAL().Get(s.SCode).Single();
+            Assert.Equal(new object[] { false, null, "admin" }, new object[] { read.IsAudit, read.AuditUserID, read.UnAuditUserID });
+            screen.Close();
+        }
+
+        [Fact]
+        public void TakenCodesAreRefusedByTheDialogs()
+        {
+            PrdStdInfo prd = SeedPrdStd();
+            var s = new Supplier { SID = Guid.NewGuid(), SCode = Unique("S"), SName = "重", Currency = "RMB", UserID = "admin" };
+            new SupplierDAL().Add(s);
+            using (var dialogs = new Dialogs())
+            using (var supplier = new FrmSupplierInfo(ManageType.Add, null))
+            using (var std = new FrmPrdStdInfo(ManageType.Add, null))
+            using (var price = new FrmPrdPriceInfo(ManageType.Add, null))
+            using (var price2 = new FrmPrdPriceInfo(ManageType.Add, null))
+            {
+                FillSupplier(s.SCode, "另一家")(supplier);
+                FillPrdStd(prd.PrdCode, prd.SName)(std);
+                FillPrice(prd.PrdCode, "abc", "")(price);
+                FillPrice(prd.PrdCode, "9", "")(price);
+                FillPrice(prd.PrdCode, "10", "")(price2);
+                Assert.Equal(new[]
+                {
+                    "供应商代码：" + s.SCode + "已存在！", "品番：" + prd.PrdCode + "的标准定义已存在！",
+                    "请输入正确的价格", "品番代码：" + prd.PrdCode + "的定义已存在！",
+                }, dialogs.Messages);
+                Assert.Equal(DialogResult.OK, price.DialogResult);
+            }
+            Assert.Single(new SupplierDAL().Get(s.SCode));
+            Assert.Equal(9m, new PrdPriceDAL().Get(prd.PrdCode).Single().Price);
         }
     }
 }
