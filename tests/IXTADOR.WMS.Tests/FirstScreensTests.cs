@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using IXTADOR.WMS.App;
 using IXTADOR.WMS.App.Mgr;
 using IXTADOR.WMS.App.Mgr.MtrPriceMgr;
 using IXTADOR.WMS.Data.Mgr;
@@ -31,11 +32,12 @@ namespace IXTADOR.WMS.Tests
 
         private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        private static T Show<T>(T form) where T : Form
+        /// <summary>Opens a screen through a shown FrmMain's menu handler, as a tab.</summary>
+        private static T Open<T>(string handler) where T : Form
         {
-            form.Show();
-            Application.DoEvents();
-            return form;
+            var main = new FrmMain();
+            main.Show();
+            return AppSession.Open<T>(main, handler);
         }
 
         private static void Set(Form form, string control, string text) => TestEnv.Field<Control>(form, control).Text = text;
@@ -110,7 +112,7 @@ namespace IXTADOR.WMS.Tests
         public void J17_SupplierIsAddedEditedAuditedExportedAndDeleted()
         {
             string code = Unique("S");
-            var screen = Show(new FrmSupplierMgr());
+            var screen = Open<FrmSupplierMgr>("tsmiSupplierMgr_Click");
             using (var dialogs = new Dialogs().On(FillSupplier(code, "甲供应商")))
             {
                 Click(screen, "btnNew_Click");
@@ -152,14 +154,13 @@ namespace IXTADOR.WMS.Tests
             }
             Assert.Empty(new SupplierDAL().Get(code));
             Assert.Empty(Column(screen, "SCode"));
-            screen.Close();
         }
 
         [Fact]
         public void J20_CustomerIsAddedFoundAuditedExportedAndDeleted()
         {
             string code = Unique("C");
-            var screen = Show(new FrmCustomerMgr());
+            var screen = Open<FrmCustomerMgr>("tsmiCustomerMgr_Click");
             using (new Dialogs().On<FrmCustomerInfo>(f =>
             {
                 Set(f, "txtSCode", code);
@@ -195,7 +196,6 @@ namespace IXTADOR.WMS.Tests
                 Click(screen, "btnDelete_Click_1");
             }
             Assert.Empty(new CustomerDAL().Get(code, null));
-            screen.Close();
         }
 
         /// <summary>An audited customer, a colour and a box model for the product-standard pick lists.</summary>
@@ -231,7 +231,7 @@ namespace IXTADOR.WMS.Tests
             FrmPrdStdMgr screen;
             using (new Dialogs())
             {
-                screen = Show(new FrmPrdStdMgr());
+                screen = Open<FrmPrdStdMgr>("tsmiPrdStdMgr_Click");
             }
             using (var dialogs = new Dialogs().On(FillPrdStd(prd, customer.SName)))
             {
@@ -265,7 +265,6 @@ namespace IXTADOR.WMS.Tests
             List<List<string>> rows = Export(screen);
             Assert.Equal(new[] { "机种名", "客户", "品番", "品名" }, rows[0].Take(4));
             Assert.Equal(new[] { "ModelName1", customer.SName, prd, "PrdName1" }, rows[1].Take(4));
-            screen.Close();
         }
 
         /// <summary>An audited product standard of a seeded customer.</summary>
@@ -296,7 +295,7 @@ namespace IXTADOR.WMS.Tests
             FrmPrdPriceMgr screen;
             using (new Dialogs())
             {
-                screen = Show(new FrmPrdPriceMgr());
+                screen = Open<FrmPrdPriceMgr>("tsmiPrdPriceMgr_Click");
             }
             using (var dialogs = new Dialogs().On(FillPrice(prd.PrdCode, "12.5", "初始定价")))
             {
@@ -325,7 +324,6 @@ namespace IXTADOR.WMS.Tests
                 Assert.Equal("品番价格已审核，不能编辑！", dialogs.Messages.Last());
             }
             Assert.True(new PrdPriceDAL().Get(prd.PrdCode).Single().IsAudit);
-            screen.Close();
         }
 
         private static List<PrdReturnGoods> Returns(string customer) =>
@@ -335,7 +333,7 @@ namespace IXTADOR.WMS.Tests
         public void J50_ProductReturnIsAddedEditedAuditedAndExported()
         {
             PrdStdInfo prd = SeedPrdStd();
-            var screen = Show(new FrmPrdReturnMgr());
+            var screen = Open<FrmPrdReturnMgr>("tsmiPrdReturnMgr_Click");
             using (var dialogs = new Dialogs().On<FrmPrdReturnInfo>(f =>
             {
                 ComboBox cb = TestEnv.Field<ComboBox>(f, "cbCustomer");
@@ -374,7 +372,6 @@ namespace IXTADOR.WMS.Tests
             List<List<string>> rows = Export(screen);
             Assert.Equal(new[] { "客户名称", "品番", "退货数量", "创建人", "创建时间" }, rows[0]);
             Assert.Equal(new[] { prd.SName, prd.PrdCode, "7", "admin" }, rows[1].Take(4));
-            screen.Close();
         }
 
         [Fact]
@@ -383,7 +380,7 @@ namespace IXTADOR.WMS.Tests
             var s = new Supplier { SID = Guid.NewGuid(), SCode = Unique("S"), SName = "审", Currency = "RMB", UserID = "admin", IsAudit = true, AuditUserID = "admin" };
             new SupplierDAL().Add(s);
             new SupplierDAL().UpdateIsAudit(s);
-            var screen = Show(new FrmSupplierMgr());
+            var screen = Open<FrmSupplierMgr>("tsmiSupplierMgr_Click");
             Set(screen, "txtSCode", s.SCode);
             Click(screen, "btnQuery_Click");
             using (var dialogs = new Dialogs().On<FrmSupplierInfo>(f => { f.Close(); throw new InvalidOperationException("edit dialog opened"); }))
@@ -396,7 +393,6 @@ namespace IXTADOR.WMS.Tests
             }
             Supplier read = new SupplierDAL().Get(s.SCode).Single();
             Assert.Equal(new object[] { false, null, "admin" }, new object[] { read.IsAudit, read.AuditUserID, read.UnAuditUserID });
-            screen.Close();
         }
 
         [Fact]
