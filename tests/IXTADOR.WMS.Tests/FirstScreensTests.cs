@@ -42,6 +42,12 @@ namespace IXTADOR.WMS.Tests
 
         private static void Set(Form form, string control, string text) => TestEnv.Field<Control>(form, control).Text = text;
 
+        private static void Pick(Form form, string combo, string text)
+        {
+            ComboBox cb = TestEnv.Field<ComboBox>(form, combo);
+            cb.SelectedIndex = cb.FindStringExact(text);
+        }
+
         private static void Click(Form form, string handler) => TestEnv.Call(form, handler, null, EventArgs.Empty);
 
         /// <summary>Clicks the dialog's OK; closes it when OK refused, so the caller's ShowDialog returns.</summary>
@@ -102,7 +108,7 @@ namespace IXTADOR.WMS.Tests
             Set(f, "txtSName", name);
             Set(f, "txtContractUser", "张三");
             Set(f, "txtAddr", "深圳");
-            TestEnv.Field<ComboBox>(f, "cbCurrency").SelectedIndex = 1;
+            Pick(f, "cbCurrency", "RMB");
             Set(f, "txtPaymentCycle", "30");
             Set(f, "txtTaxRate", "13.5");
             Ok(f);
@@ -166,7 +172,7 @@ namespace IXTADOR.WMS.Tests
                 Set(f, "txtSCode", code);
                 Set(f, "txtSName", "客户" + code);
                 Set(f, "txtReceiveUser", "李四");
-                TestEnv.Field<ComboBox>(f, "cbCurrency").SelectedIndex = 2;
+                Pick(f, "cbCurrency", "USD");
                 Set(f, "txtPaymentCycle", "45");
                 Set(f, "txtTaxRate", "6");
                 Ok(f);
@@ -218,8 +224,7 @@ namespace IXTADOR.WMS.Tests
             {
                 Set(f, name, "10");
             }
-            ComboBox cb = TestEnv.Field<ComboBox>(f, "cbCustormer");
-            cb.SelectedIndex = cb.FindStringExact(customer);
+            Pick(f, "cbCustormer", customer);
             Ok(f);
         };
 
@@ -336,8 +341,7 @@ namespace IXTADOR.WMS.Tests
             var screen = Open<FrmPrdReturnMgr>("tsmiPrdReturnMgr_Click");
             using (var dialogs = new Dialogs().On<FrmPrdReturnInfo>(f =>
             {
-                ComboBox cb = TestEnv.Field<ComboBox>(f, "cbCustomer");
-                cb.SelectedIndex = cb.FindStringExact(prd.SName);
+                Pick(f, "cbCustomer", prd.SName);
                 TestEnv.Field<ComboBox>(f, "cbPrdCode").SelectedItem = prd.PrdCode;
                 Set(f, "txtQty", "5");
                 Ok(f);
