@@ -13,10 +13,6 @@ namespace IXTADOR.WMS.Common
         private PropertyDescriptor sortProperty;
         private ListSortDirection sortDirection;
 
-        public BindingCollection()
-        {
-        }
-
         public BindingCollection(IList<T> list) : base(list == null ? new List<T>() : list.ToList())
         {
         }
