@@ -94,7 +94,7 @@ namespace IXTADOR.WMS.App
                         _MsgBox.ShowInfo(vFileInfo.Name + "替换成功！");
                     }
                 }
-                var vsFilePath = Application.StartupPath + @"\UpgradeToolEx.EXE";
+                var vsFilePath = Path.Combine(Application.StartupPath, "UpgradeToolEx.exe");
                 var vCurProcessId = Process.GetCurrentProcess().Id;
                 // Arguments are the quoted exe path, this process id and the quoted new resource
                 // id. The restarted copy receives that id as args[0] and saves it as the installed

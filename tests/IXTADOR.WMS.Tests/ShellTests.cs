@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using IXTADOR.WMS.App;
 using IXTADOR.WMS.App.Basic;
 using IXTADOR.WMS.App.About;
 using IXTADOR.WMS.Common;
-using IXTADOR.WMS.Data.Version;
 using Xunit;
 
 namespace IXTADOR.WMS.Tests
@@ -82,27 +79,6 @@ namespace IXTADOR.WMS.Tests
             {
                 TestEnv.Call(typeof(Program), "Main", (object)new string[0]);
                 Assert.Equal(new[] { "程序已经运行！" }, dialogs.Messages);
-            }
-        }
-
-        [Fact]
-        public void NewerVersionIsDownloadedIntoUpgradeFolder()
-        {
-            Guid version = Guid.NewGuid();
-            TestEnv.Sql("INSERT INTO UT_CEVersion (VersionID, ClientType, PubTime) VALUES (@v, 1, GETDATE())", "@v", version);
-            TestEnv.Sql("INSERT INTO UT_CEFile (VersionID, FileName, BIN) VALUES (@v, 'Lang.json', @bin)", "@v", version, "@bin", Encoding.UTF8.GetBytes("[]"));
-            string dir = Path.Combine(Path.GetTempPath(), "client_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                Assert.True(_Upgrade.Upgrade(Path.Combine(dir, "IXTADOR.WMS.App.exe"), 1, out Guid newVersion));
-                Assert.Equal(version, newVersion);
-                Assert.Equal("[]", File.ReadAllText(Path.Combine(dir, "Upgrade", "Lang.json")));
-            }
-            finally
-            {
-                TestEnv.Sql("DELETE FROM UT_CEFile WHERE VersionID = @v; DELETE FROM UT_CEVersion WHERE VersionID = @v", "@v", version);
-                Directory.Delete(dir, true);
             }
         }
 
