@@ -77,17 +77,19 @@ CREATE TABLE BL.MtrRequirement (
     IsAudit bit NULL,
     ModifyTime datetime NULL,
     ReqBillNo nvarchar(200) NULL,
-    ReqID uniqueidentifier NULL,
+    ReqID uniqueidentifier NOT NULL PRIMARY KEY,
     SFID uniqueidentifier NULL,
     UserID nvarchar(200) NULL
 )
 GO
 
+-- Delete removes only the header; its lines go with it.
 CREATE TABLE BL.MtrRequirementDetail (
     DetailID uniqueidentifier NULL,
     MtrID uniqueidentifier NULL,
     ReqID uniqueidentifier NULL,
-    ReqQty decimal(18,4) NULL
+    ReqQty decimal(18,4) NULL,
+    FOREIGN KEY (ReqID) REFERENCES BL.MtrRequirement (ReqID) ON DELETE CASCADE
 )
 GO
 
@@ -164,7 +166,7 @@ CREATE TABLE BL.PurchaseOrder (
     ModifyTime datetime NULL,
     MtrReqID uniqueidentifier NULL,
     PaymentCycle int NULL,
-    POID uniqueidentifier NULL,
+    POID uniqueidentifier NOT NULL PRIMARY KEY,
     PurchaseDate datetime NULL,
     UnAuditTime datetime NULL,
     UnAuditUserID nvarchar(200) NULL,
@@ -172,13 +174,15 @@ CREATE TABLE BL.PurchaseOrder (
 )
 GO
 
+-- Delete removes only the header; its lines go with it.
 CREATE TABLE BL.PurchaseOrderDetail (
     Amount decimal(18,4) NULL,
     DetailID uniqueidentifier NULL,
     MtrID uniqueidentifier NULL,
     POID uniqueidentifier NULL,
     Price decimal(18,4) NULL,
-    PurchaseQty decimal(18,4) NULL
+    PurchaseQty decimal(18,4) NULL,
+    FOREIGN KEY (POID) REFERENCES BL.PurchaseOrder (POID) ON DELETE CASCADE
 )
 GO
 
@@ -190,7 +194,7 @@ CREATE TABLE BL.SalesFocus (
     IsAudit bit NULL,
     ModifyTime datetime NULL,
     SalesMan nvarchar(200) NULL,
-    SFID uniqueidentifier NULL,
+    SFID uniqueidentifier NOT NULL PRIMARY KEY,
     SName nvarchar(200) NULL,
     UnAuditTime datetime NULL,
     UnAuditUserID nvarchar(200) NULL,
@@ -198,12 +202,14 @@ CREATE TABLE BL.SalesFocus (
 )
 GO
 
+-- Delete removes only the header; its lines go with it.
 CREATE TABLE BL.SalesFocusDetail (
     Amount decimal(18,4) NULL,
     DetailID uniqueidentifier NULL,
     FocusQty decimal(18,4) NULL,
     PrdCode nvarchar(200) NULL,
-    SFID uniqueidentifier NULL
+    SFID uniqueidentifier NULL,
+    FOREIGN KEY (SFID) REFERENCES BL.SalesFocus (SFID) ON DELETE CASCADE
 )
 GO
 
@@ -214,7 +220,7 @@ CREATE TABLE BL.SalesOrder (
     IsAudit bit NULL,
     ModifyTime datetime NULL,
     SFID uniqueidentifier NULL,
-    SOID uniqueidentifier NULL,
+    SOID uniqueidentifier NOT NULL PRIMARY KEY,
     SONO nvarchar(200) NULL,
     TodayPO nvarchar(200) NULL,
     UnAuditTime datetime NULL,
@@ -223,6 +229,7 @@ CREATE TABLE BL.SalesOrder (
 )
 GO
 
+-- Delete removes only the header; its lines go with it.
 CREATE TABLE BL.SalesOrderDetail (
     BoxNum decimal(18,4) NULL,
     DetailID uniqueidentifier NULL,
@@ -230,23 +237,26 @@ CREATE TABLE BL.SalesOrderDetail (
     PalletNum decimal(18,4) NULL,
     PrdCode nvarchar(200) NULL,
     ReqQty decimal(18,4) NULL,
-    SOID uniqueidentifier NULL
+    SOID uniqueidentifier NULL,
+    FOREIGN KEY (SOID) REFERENCES BL.SalesOrder (SOID) ON DELETE CASCADE
 )
 GO
 
 CREATE TABLE BL.WarningNotice (
     ModifyTime datetime NULL,
     UserID nvarchar(200) NULL,
-    WarnID uniqueidentifier NULL,
+    WarnID uniqueidentifier NOT NULL PRIMARY KEY,
     WarningDetail nvarchar(max) NULL,
     WarningName nvarchar(200) NULL
 )
 GO
 
+-- Delete removes only the header; its lines go with it.
 CREATE TABLE BL.WarningNoticeDetail (
     DetailID uniqueidentifier NULL,
     UserName nvarchar(200) NULL,
-    WarnID uniqueidentifier NULL
+    WarnID uniqueidentifier NULL,
+    FOREIGN KEY (WarnID) REFERENCES BL.WarningNotice (WarnID) ON DELETE CASCADE
 )
 GO
 
@@ -337,7 +347,7 @@ GO
 CREATE TABLE MD.PBOM (
     AuditTime datetime NULL,
     AuditUserID nvarchar(200) NULL,
-    BID uniqueidentifier NULL,
+    BID uniqueidentifier NOT NULL PRIMARY KEY,
     IsAble bit NULL,
     IsAudit bit NULL,
     ModifyTime datetime NULL,
@@ -349,6 +359,7 @@ CREATE TABLE MD.PBOM (
 )
 GO
 
+-- Delete removes only the header; its lines go with it.
 CREATE TABLE MD.PBOMDetail (
     AllWeight decimal(18,4) NULL,
     BID uniqueidentifier NULL,
@@ -357,7 +368,8 @@ CREATE TABLE MD.PBOMDetail (
     LossWeight decimal(18,4) NULL,
     MtrID uniqueidentifier NULL,
     StdReqQty decimal(18,4) NULL,
-    WaterGateWeight decimal(18,4) NULL
+    WaterGateWeight decimal(18,4) NULL,
+    FOREIGN KEY (BID) REFERENCES MD.PBOM (BID) ON DELETE CASCADE
 )
 GO
 

@@ -141,5 +141,27 @@ namespace IXTADOR.WMS.Tests
             var ex = Assert.Throws<SqlException>(() => TestEnv.Sql("INSERT INTO PrdStdInfo (PrdCode, PrdName) VALUES (@c, 'y')", "@c", code));
             Assert.Equal(2627, ex.Number);
         }
+
+        [Fact]
+        public void DeletingAHeaderTakesItsLinesWithIt()
+        {
+            Guid id = Guid.NewGuid();
+            var deletes = new Dictionary<string, Func<bool>>
+            {
+                { "BL.SalesFocus|SFID", () => new SalesFocusDAL().Delete(new SalesFocus { SFID = id }) },
+                { "BL.MtrRequirement|ReqID", () => new MtrRequirementDAL().Delete(new MtrRequirement { ReqID = id }) },
+                { "BL.PurchaseOrder|POID", () => new PurchaseOrderDAL().Delete(new PurchaseOrder { POID = id }) },
+                { "BL.SalesOrder|SOID", () => new SalesOrderDAL().Delete(new SalesOrder { SOID = id }) },
+                { "MD.PBOM|BID", () => new PBOMDAL().Delete(new PBOM { BID = id }) },
+                { "BL.WarningNotice|WarnID", () => new WarningNoticeDAL().Delete(new WarningNotice { WarnID = id }) },
+            };
+            foreach (var delete in deletes)
+            {
+                string[] t = delete.Key.Split('|');
+                TestEnv.Sql(string.Format("INSERT INTO {0} ({1}) VALUES (@id); INSERT INTO {0}Detail ({1}) VALUES (@id)", t[0], t[1]), "@id", id);
+                Assert.True(delete.Value());
+                Assert.Equal(0, TestEnv.Sql(string.Format("SELECT COUNT(*) FROM {0}Detail WHERE {1} = @id", t[0], t[1]), "@id", id));
+            }
+        }
     }
 }

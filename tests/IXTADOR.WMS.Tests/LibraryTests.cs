@@ -71,5 +71,22 @@ namespace IXTADOR.WMS.Tests
                 Assert.Equal(0m, reader.GetValue<decimal>("Qty"));
             }
         }
+
+        /// <summary>
+        /// J51-J54: a due date is the end of the month it lands in, after the end of the month after plus the
+        /// payment cycle, also when the month after is shorter than the one before it.
+        /// </summary>
+        [Fact]
+        public void DueDatesEndTheMonthTheyLandIn()
+        {
+            var shipped = new Entity.Query.StockOut.PrdReceivablesDetail { StkOutTime = new DateTime(2026, 12, 13, 15, 0, 0) };
+            var stockIn = new Entity.Query.MtrStockIn.MtrStkInNoPayQuery { ModifyTime = new DateTime(2026, 12, 31), PaymentCycle = 30 };
+            Assert.Equal(new DateTime(2027, 1, 31), shipped.CreditingTime);
+            Assert.Equal(new DateTime(2027, 3, 31), stockIn.PayTime);
+            shipped.PaymentCycle = 15;
+            stockIn.PaymentCycle = 0;
+            Assert.Equal(new DateTime(2027, 2, 28), shipped.CreditingTime);
+            Assert.Equal(new DateTime(2027, 1, 31), stockIn.PayTime);
+        }
     }
 }

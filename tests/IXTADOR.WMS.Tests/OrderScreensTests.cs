@@ -564,6 +564,39 @@ namespace IXTADOR.WMS.Tests
         }
 
         [Fact]
+        public void ALinePickedInTheEditedOrderIsChangedAtItsSavedPrice()
+        {
+            Supplier s = NewSupplier();
+            Material[] ms = { NewMaterial(s, 3), NewMaterial(s, 3) };
+            var po = new PurchaseOrder { POID = Guid.NewGuid(), BillNo = "PO-" + U(), UserID = "admin", PurchaseDate = DateTime.Today, PaymentCycle = 30, Currency = "RMB" };
+            InTrans(t =>
+            {
+                PurchaseOrderDAL.Add(t, po);
+                PurchaseOrderDAL.AddDetail(t, ms.Select(m => new PurchaseOrderDetail { DetailID = Guid.NewGuid(), POID = po.POID, MtrID = m.MtrID, PurchaseQty = 10, Amount = 30, MtrPrice = 3 }).ToList());
+            });
+            using (var dlg = new Dialogs())
+            {
+                var frm = Open<FrmPurchaseOrderMgr>("tsmiPurchaseMgr_Click");
+                F<TextBox>(frm, "txtMtrCode").Text = ms[0].MtrCode;
+                F<Button>(frm, "btnQuery").PerformClick();
+                Guid edited = Guid.Empty;
+                On<FrmPurchaseOrderInfo>(dlg, f =>
+                {
+                    // the second line is picked in the grid and only its quantity is changed
+                    BindingSource lines = F<BindingSource>(f, "bsDetail");
+                    lines.Position = 1;
+                    edited = ((PurchaseOrderDetail)lines.Current).MtrID;
+                    F<TextBox>(f, "txtFocusQty").Text = "50";
+                    F<Button>(f, "btnEdit").PerformClick();
+                    F<Button>(f, "btnOK").PerformClick();
+                });
+                F<ToolStripButton>(frm, "btnEdit").PerformClick();
+                Assert.True(dlg.Messages.Count == 0, string.Join("|", dlg.Messages));
+                Assert.Equal(150m, new PurchaseOrderDAL().GetDetail(po.POID).Single(d => d.MtrID == edited).Amount);
+            }
+        }
+
+        [Fact]
         public void SalesOrdersAreAddedFromAnAuditedForecastAndAudited()
         {
             PrdStdInfo p = NewProduct(2);

@@ -381,7 +381,7 @@ namespace IXTADOR.WMS.App.Mgr.PurchaseOrderMgr
             // This fires TextChanged, which works out an amount from the price shown before the
             // next line. The stored Amount then overwrites it.
             this.txtFocusQty.Text = pDt.PurchaseQty.ToString("0.####");
-            this.lbMtrPrice.Text = pDt.Price.ToString("0.####");
+            this.lbMtrPrice.Text = pDt.MtrPrice.ToString("0.####");
             this.lbAmount.Text = pDt.Amount.ToString("0.####");
 
             Material m = this.pList.Where(p => p.MtrID == pDt.MtrID).FirstOrDefault();

@@ -59,8 +59,8 @@ namespace IXTADOR.WMS.Entity.Query.MtrStockIn
                 // End of the month after ModifyTime, plus PaymentCycle days, then the end of that
                 // month. E.g. ModifyTime on the 5th of M, M+1 with 31 days, PaymentCycle 15: day
                 // 31 plus 15 is day 15 of M+2, so the result is the last day of M+2.
-                return ModifyTime.Date.AddMonths(2).AddDays(-ModifyTime.Date.Day).AddDays(PaymentCycle)
-                    .AddMonths(1).AddDays(-ModifyTime.Date.AddMonths(2).AddDays(-ModifyTime.Date.Day).AddDays(PaymentCycle).Day);
+                DateTime due = ModifyTime.Date.AddDays(1 - ModifyTime.Day).AddMonths(2).AddDays(PaymentCycle - 1);
+                return due.AddDays(1 - due.Day).AddMonths(1).AddDays(-1);
             }
         }
         /// <summary>

@@ -61,8 +61,8 @@ namespace IXTADOR.WMS.Entity.Query.StockOut
                 // 30 days, PaymentCycle 30: day 30 of M+1 plus 30 days is day 30 of M+2, so a
                 // 31-day M+2 gives day 31. With PaymentCycle 0 the same shipment gives day 30 of
                 // M+1.
-                return StkOutTime.Date.AddMonths(2).AddDays(-StkOutTime.Date.Day).AddDays(PaymentCycle)
-                    .AddMonths(1).AddDays(-StkOutTime.Date.AddMonths(2).AddDays(-StkOutTime.Date.Day).AddDays(PaymentCycle).Day);
+                DateTime due = StkOutTime.Date.AddDays(1 - StkOutTime.Day).AddMonths(2).AddDays(PaymentCycle - 1);
+                return due.AddDays(1 - due.Day).AddMonths(1).AddDays(-1);
             }
         }
 
