@@ -37,6 +37,7 @@ namespace IXTADOR.WMS.App
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "消息通知";
             this.Load += new System.EventHandler(this.FrmShowNotice_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmShowNotice_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using IXTADOR.WMS.Data;
 
 namespace IXTADOR.WMS.App
 {
@@ -37,6 +38,27 @@ namespace IXTADOR.WMS.App
             if (Parent != null)
             {
                 Location = new Point(0, Parent.ClientSize.Height - Height);
+            }
+        }
+
+        private void FrmShowNotice_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            //用户关闭窗口即已阅读当前的消息，之后的新消息再显示
+            if (e.CloseReason != CloseReason.UserClosing)
+            {
+                return;
+            }
+            try
+            {
+                using (Trans trans = new Trans())
+                {
+                    new MsgNoticeInfoDAL().AddReadRec(trans.DbTrans, Program.CurrentLoginUser.UserID);
+                    trans.Commit();
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.ShowDBErrorDetailTips(ex, "保存消息阅读记录失败！");
             }
         }
     }

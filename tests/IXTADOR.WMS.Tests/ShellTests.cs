@@ -171,20 +171,30 @@ namespace IXTADOR.WMS.Tests
         }
 
         [Fact]
-        public void UsersNoticeIsShownInOneNoticeWindowAfterThePoll()
+        public void UsersNoticeIsShownInOneNoticeWindowUntilTheUserClosesIt()
         {
             string user = NewUser("pw5");
             Guid majorAlarm = new Guid("00000000-0000-0000-0002-000000000001");
+            string raise = "INSERT INTO CurrMsgNoticeRec (RecID, FuncID, CreateTime, CreateUserID) VALUES (NEWID(), @f, GETDATE(), 'admin')";
             TestEnv.Sql("INSERT INTO MsgNoticeUserRecDetail (DetailID, FuncID, NoticeUserID) VALUES (NEWID(), @f, @u)", "@f", majorAlarm, "@u", user);
-            TestEnv.Sql("INSERT INTO CurrMsgNoticeRec (RecID, FuncID, CreateTime, CreateUserID) VALUES (NEWID(), @f, GETDATE(), 'admin')", "@f", majorAlarm);
+            TestEnv.Sql(raise, "@f", majorAlarm);
             AppSession.SignIn(user, "pw5");
             FrmMain main = ShowMain();
-            try
+            Func<FrmShowNotice> poll = () =>
             {
                 TestEnv.Call(main, "Execute", null, null);
                 Application.DoEvents();
-                FrmShowNotice notice = main.MdiChildren.OfType<FrmShowNotice>().Single();
+                return main.MdiChildren.OfType<FrmShowNotice>().SingleOrDefault();
+            };
+            try
+            {
+                FrmShowNotice notice = poll();
                 Assert.Contains("重大报警", notice.Content);
+                // closed by the user: read, so the next poll shows nothing until a new notice is raised
+                notice.Close();
+                Assert.Null(poll());
+                TestEnv.Sql(raise, "@f", majorAlarm);
+                Assert.NotNull(poll());
             }
             finally
             {
