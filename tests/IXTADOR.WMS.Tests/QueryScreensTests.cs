@@ -173,6 +173,27 @@ namespace IXTADOR.WMS.Tests
         }
 
         [Fact]
+        public void ARequeryWithFewerRowsThanTheSelectedRowShowsTheNewRows()
+        {
+            string u = QueryKit.U();
+            string[] boxes = QueryKit.InRec(u + "A", u + "P", Now, null, 1, 2);
+            QueryKit.InRec(u + "B", u + "P", Now, null, 3);
+            QueryKit.InRec(u + "C", u + "P", Now, null, 4);
+            QueryKit.With<FrmStockInRecQuery>("tsmiStkInRecQuery_Click", (f, dlg) =>
+            {
+                DataGridView grid = TestEnv.Field<DataGridView>(f, "dgvMain");
+                TestEnv.Field<TextBox>(f, "txtPrdCode").Text = u + "P";
+                TestEnv.Field<Button>(f, "btnQuery").PerformClick();
+                grid.CurrentCell = grid.Rows[2].Cells[0];
+                TestEnv.Field<TextBox>(f, "txtPrdCode").Text = "";
+                TestEnv.Field<TextBox>(f, "txtBillNo").Text = u + "A";
+                TestEnv.Field<Button>(f, "btnQuery").PerformClick();
+                Assert.Equal(new[] { u + "A" }, QueryKit.Col(f, "BillNo"));
+                Assert.Equal(boxes, QueryKit.Col(f, "BoxNo", "dgvDetail").OrderBy(b => b));
+            });
+        }
+
+        [Fact]
         public void StockInDetailsListOneRowPerBoxOfTheBill()
         {
             string u = QueryKit.U();

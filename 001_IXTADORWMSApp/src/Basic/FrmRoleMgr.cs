@@ -104,6 +104,7 @@ namespace IXTADOR.WMS.App.Basic
                 Program.ShowDBErrorDetailTips(ex, Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "EXCode", "获取角色失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<Charactor>(list);
             dgvMain.AutoResizeColumns();
         }

@@ -73,6 +73,7 @@ namespace IXTADOR.WMS.App.Basic
                 Program.ShowDBErrorDetailTips(ex, Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "EXCode", "获取用户失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<User>(iList);
             dgvMain.AutoResizeColumns();
             cbTargetUser.Items.Clear();

@@ -67,6 +67,7 @@ namespace IXTADOR.WMS.App.Mgr
                 Program.ShowDBErrorDetailTips(ex, T("GetDataErr", "获取颜色失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<Colors>(list);
         }
 

@@ -134,6 +134,7 @@ namespace IXTADOR.WMS.App.Mgr
 
             BindingCollection<Customer> bindLst = new BindingCollection<Customer>(dataLst);
 
+            bsMain.Position = 0;
             bsMain.DataSource = bindLst;//数据源
         }
 

@@ -64,6 +64,7 @@ namespace IXTADOR.WMS.App.Mgr
                 Program.ShowDBErrorDetailTips(ex, Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetErr", "获取通知功能列表失败"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<MsgNoticeUserRec>(list);
             dgvMain.AutoResizeColumns();
         }
@@ -86,6 +87,7 @@ namespace IXTADOR.WMS.App.Mgr
                     Program.ShowDBErrorDetailTips(ex, Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDetailErr", "获取通知人员失败"));
                 }
             }
+            bsDetail.Position = 0;
             bsDetail.DataSource = list;
             dgvDetail.AutoResizeColumns();
         }

@@ -134,6 +134,7 @@ namespace IXTADOR.WMS.App.Mgr
 				return;
 			}
 			BindingCollection<PrdReturnGoods> source = new BindingCollection<PrdReturnGoods>(list);
+			this.bsMain.Position = 0;
 			this.bsMain.DataSource = source;
 		}
 

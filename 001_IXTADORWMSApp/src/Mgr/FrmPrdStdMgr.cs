@@ -211,6 +211,7 @@ namespace IXTADOR.WMS.App.Mgr
             // The grid is rebound before the empty check below. An empty result therefore clears
             // the old rows first and then shows the warning.
             BindingCollection<PrdStdInfo> source = new BindingCollection<PrdStdInfo>(listRcvItem);
+            this.bsMain.Position = 0;
             this.bsMain.DataSource = source;
 
 

@@ -130,6 +130,7 @@ namespace IXTADOR.WMS.App.Mgr
                 return;
             }
             BindingCollection<Entity.Mgr.Supplier> bcSupplier = new BindingCollection<Entity.Mgr.Supplier>(iList);
+            bsMain.Position = 0;
             bsMain.DataSource = bcSupplier;
 
         }

@@ -79,6 +79,7 @@ namespace IXTADOR.WMS.App.Mgr
                 Program.ShowDBErrorDetailTips(ex, Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetErr", "获取预警信息失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<WarningNoticeRec>(list);
             dgvMain.AutoResizeColumns();
         }

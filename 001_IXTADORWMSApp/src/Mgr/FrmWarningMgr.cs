@@ -131,6 +131,7 @@ namespace IXTADOR.WMS.App.Mgr
             }
 
             BindingCollection<WarningNotice> bindList = new BindingCollection<WarningNotice>(list);
+            this.bsMain.Position = 0;
             // Setting the data source moves Current and fires CurrentChanged, which loads the
             // details of the first row.
             this.bsMain.DataSource = bindList;
@@ -170,6 +171,7 @@ namespace IXTADOR.WMS.App.Mgr
                 }
             }
 
+            this.bsDetail.Position = 0;
             this.bsDetail.DataSource = currReq.DetailList;
             this.dgvDetail.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
         }

@@ -64,7 +64,8 @@ namespace IXTADOR.WMS.App.Query
         }
 
         /// <summary>
-        /// 读取失败时提示，表格保留原来的行
+        /// 读取失败时提示，表格保留原来的行；
+        /// 换列表前回到第一行：Mono 的表格会沿用旧的行位置，新列表行数更少时出错
         /// </summary>
         public static void Bind<T>(BindingSource bs, Func<IList<T>> get, string errTxt)
         {
@@ -78,6 +79,7 @@ namespace IXTADOR.WMS.App.Query
                 Program.ShowDBErrorDetailTips(ex, errTxt);
                 return;
             }
+            bs.Position = 0;
             bs.DataSource = new BindingCollection<T>(list);
         }
 

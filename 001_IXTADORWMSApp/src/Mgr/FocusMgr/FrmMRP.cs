@@ -134,6 +134,7 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
             // Bound before the empty check so the grid is cleared even when the month has no
             // forecast.
             var bsFocusData = new BindingCollection<SalesFocus>(focusData);
+            bsFocus.Position = 0;
             bsFocus.DataSource = bsFocusData;
             if (focusData == null || focusData.Count == 0)
             {
@@ -155,6 +156,7 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
                 return;
             }
             var bsPrdStkList = new BindingCollection<StockInventory>(prdStkList);
+            bsPrdStock.Position = 0;
             bsPrdStock.DataSource = bsPrdStkList;
 
             //获取物料库存的数据
@@ -189,6 +191,7 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
                 return;
             }
             var bsMtrStkList = new BindingCollection<MtrStockInventory>(mtrStkList);
+            bsMtrStock.Position = 0;
             bsMtrStock.DataSource = bsMtrStkList;
 
             //获取品番BOM的数据

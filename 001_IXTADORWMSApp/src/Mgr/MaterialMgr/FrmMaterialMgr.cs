@@ -89,6 +89,7 @@ namespace IXTADOR.WMS.App.Mgr.MaterialMgr
                 Program.ShowDBErrorDetailTips(ex, T("GetDataErr", "获取物料失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<Material>(list);
         }
 

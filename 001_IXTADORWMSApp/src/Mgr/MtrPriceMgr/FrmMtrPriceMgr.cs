@@ -102,6 +102,7 @@ namespace IXTADOR.WMS.App.Mgr.MtrPriceMgr
                 Program.ShowDBErrorDetailTips(ex, T("GetDtaErr", "获取数据失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<MtrPrice>(list);
             bsMain_CurrentChanged(null, null);
         }
@@ -126,6 +127,7 @@ namespace IXTADOR.WMS.App.Mgr.MtrPriceMgr
                     return;
                 }
             }
+            bsHistory.Position = 0;
             bsHistory.DataSource = cur.HistoryList;
         }
 

@@ -252,6 +252,7 @@ namespace IXTADOR.WMS.App.Mgr.MtrPriceMgr
 
             // The result is bound before the empty check, so an empty query still clears the grid.
             BindingCollection<PrdPrice> ds = new BindingCollection<PrdPrice>(list);
+            bsMain.Position = 0;
             bsMain.DataSource = ds;
 
             if (list == null || list.Count == 0)
@@ -286,6 +287,7 @@ namespace IXTADOR.WMS.App.Mgr.MtrPriceMgr
                 }
             }
 
+            bsHistory.Position = 0;
             bsHistory.DataSource = curPrdPrice.HistoryList;
             // Columns are resized after rebinding so their widths fit the new item's history.
             dgvHistory.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);

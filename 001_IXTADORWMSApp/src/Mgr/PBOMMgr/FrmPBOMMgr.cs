@@ -82,6 +82,7 @@ namespace IXTADOR.WMS.App.Mgr.PBOMMgr
                 Program.ShowDBErrorDetailTips(ex, T("GetDataErr", "获取BOM失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<PBOM>(list);
             bsMain_CurrentChanged(null, null);
         }
@@ -106,6 +107,7 @@ namespace IXTADOR.WMS.App.Mgr.PBOMMgr
                     return;
                 }
             }
+            bsDetail.Position = 0;
             bsDetail.DataSource = cur.DetailList;
         }
 

@@ -88,6 +88,7 @@ namespace IXTADOR.WMS.App.Mgr.PurchaseOrderMgr
                 Program.ShowDBErrorDetailTips(ex, T("GetDataErr", "获取物料需求失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<MtrRequirement>(list);
             bsMain_CurrentChanged(null, null);
         }
@@ -112,6 +113,7 @@ namespace IXTADOR.WMS.App.Mgr.PurchaseOrderMgr
                     return;
                 }
             }
+            bsDetail.Position = 0;
             bsDetail.DataSource = cur.DetailList;
             dgvDetail.ReadOnly = cur.IsAudit;
         }

@@ -89,6 +89,7 @@ namespace IXTADOR.WMS.App.Mgr.PurchaseOrderMgr
                 Program.ShowDBErrorDetailTips(ex, T("GetDataErr", "获取采购订单失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<PurchaseOrder>(list);
             bsMain_CurrentChanged(null, null);
         }
@@ -117,6 +118,7 @@ namespace IXTADOR.WMS.App.Mgr.PurchaseOrderMgr
         private void bsMain_CurrentChanged(object sender, EventArgs e)
         {
             PurchaseOrder cur = bsMain.Current as PurchaseOrder;
+            bsDetail.Position = 0;
             bsDetail.DataSource = cur != null && LoadDetail(cur) ? cur.DetailList : null;
         }
 

@@ -87,6 +87,7 @@ namespace IXTADOR.WMS.App.Mgr.SalesOrderMgr
                 Program.ShowDBErrorDetailTips(ex, T("GetDataErr", "获取销售订单失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<SalesOrder>(list);
             bsMain_CurrentChanged(null, null);
         }
@@ -115,6 +116,7 @@ namespace IXTADOR.WMS.App.Mgr.SalesOrderMgr
         private void bsMain_CurrentChanged(object sender, EventArgs e)
         {
             SalesOrder cur = bsMain.Current as SalesOrder;
+            bsDetail.Position = 0;
             bsDetail.DataSource = cur != null && LoadDetail(cur) ? cur.DetailList : null;
         }
 

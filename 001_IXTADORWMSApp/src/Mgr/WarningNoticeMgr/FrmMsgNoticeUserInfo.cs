@@ -164,6 +164,7 @@ namespace IXTADOR.WMS.App.Mgr.WarningNoticeMgr
                 msgNoticeUser.DetailList = new MsgNoticeUserDAL().GetDetail(msgNoticeUser.FuncID);
             }
 
+            this.bsSelectedList.Position = 0;
             this.bsSelectedList.DataSource = msgNoticeUser.DetailList;
 
             // The user list is fetched again on every change, so users hidden for the previous
@@ -177,6 +178,7 @@ namespace IXTADOR.WMS.App.Mgr.WarningNoticeMgr
                     this.allUserList.Remove(user);
                 }
             }
+            this.bsAllList.Position = 0;
             this.bsAllList.DataSource = this.allUserList;
         }
 
