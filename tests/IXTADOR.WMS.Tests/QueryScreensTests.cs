@@ -194,6 +194,23 @@ namespace IXTADOR.WMS.Tests
         }
 
         [Fact]
+        public void AQueryThatFindsNothingClearsTheDetailGrid()
+        {
+            string u = QueryKit.U();
+            QueryKit.InRec(u + "A", u + "P", Now, null, 1, 2);
+            QueryKit.With<FrmStockInRecQuery>("tsmiStkInRecQuery_Click", (f, dlg) =>
+            {
+                TestEnv.Field<TextBox>(f, "txtBillNo").Text = u + "A";
+                TestEnv.Field<Button>(f, "btnQuery").PerformClick();
+                Assert.Equal(2, QueryKit.Col(f, "BoxNo", "dgvDetail").Count);
+                TestEnv.Field<TextBox>(f, "txtBillNo").Text = u + "Z";
+                TestEnv.Field<Button>(f, "btnQuery").PerformClick();
+                Assert.Empty(QueryKit.Col(f, "BillNo"));
+                Assert.Empty(QueryKit.Col(f, "BoxNo", "dgvDetail"));
+            });
+        }
+
+        [Fact]
         public void StockInDetailsListOneRowPerBoxOfTheBill()
         {
             string u = QueryKit.U();

@@ -107,6 +107,7 @@ namespace IXTADOR.WMS.App.Basic
             bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<Charactor>(list);
             dgvMain.AutoResizeColumns();
+            bsMain_CurrentChanged(null, null);
         }
 
         /// <summary>

@@ -67,6 +67,7 @@ namespace IXTADOR.WMS.App.Mgr
             bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<MsgNoticeUserRec>(list);
             dgvMain.AutoResizeColumns();
+            bsMain_CurrentChanged(null, null);
         }
 
         /// <summary>

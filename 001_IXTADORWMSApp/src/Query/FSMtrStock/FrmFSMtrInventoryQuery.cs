@@ -54,6 +54,7 @@ namespace IXTADOR.WMS.App.Query.FSMtrStock
         {
             _QueryForm.Bind(bsMain, () => new FSMtrInventoryQueryDAL().GetA(txtMtrCode.Text.Trim(), txtUserID.Text.Trim()),
                 Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDataErr", "获取FS物料库存失败"));
+            bsMain_CurrentChanged(null, null);
         }
 
         private void bsMain_CurrentChanged(object sender, EventArgs e)

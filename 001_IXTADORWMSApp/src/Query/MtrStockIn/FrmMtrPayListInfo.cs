@@ -74,6 +74,7 @@ namespace IXTADOR.WMS.App.Query.MtrStockIn
         {
             _QueryForm.Bind(bsMain, () => new MtrPayInfoDAL().GetMtrPayList(dtFrom.Value, dtTo.Value, txtSName.Text.Trim()),
                 Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDataErr", "获取付款单失败"));
+            bsMain_CurrentChanged(null, null);
         }
 
         private void bsMain_CurrentChanged(object sender, EventArgs e)

@@ -63,6 +63,7 @@ namespace IXTADOR.WMS.App.Query.MtrStockIn
         {
             _QueryForm.Bind(bsMain, () => new MtrStkInNoPayQueryDAL().Get(dtFrom.Value, dtTo.Value, txtBillNo.Text.Trim()),
                 Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDataErr", "获取应付款数据失败"));
+            bsMain_CurrentChanged(null, null);
         }
 
         private void bsMain_CurrentChanged(object sender, EventArgs e)

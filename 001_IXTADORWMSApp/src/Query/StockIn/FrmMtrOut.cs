@@ -57,6 +57,7 @@ namespace IXTADOR.WMS.App.Query.StockIn
         {
             _QueryForm.Bind(bsMain, () => new MtrStockInRecDAL().GetOut(dtFrom.Value, dtTo.Value),
                 Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDataErr", "获取出库单失败"));
+            bsMain_CurrentChanged(null, null);
         }
 
         private void bsMain_CurrentChanged(object sender, EventArgs e)

@@ -59,6 +59,7 @@ namespace IXTADOR.WMS.App.Query.StockIn
         {
             _QueryForm.Bind(bsMain, () => new MtrStockInRecDAL().GetRec(dtFrom.Value, dtTo.Value, txtBillNo.Text.Trim()),
                 Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDataErr", "获取物料入库记录失败"));
+            bsMain_CurrentChanged(null, null);
         }
 
         private void bsMain_CurrentChanged(object sender, EventArgs e)

@@ -60,6 +60,7 @@ namespace IXTADOR.WMS.App.Query.StockIn
         {
             _QueryForm.Bind(bsMain, () => new PrdReceivablesDetailDAL().Get(dtFrom.Value, dtTo.Value, txtBillNo.Text.Trim()),
                 Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDataErr", "获取应收款数据失败"));
+            bsMain_CurrentChanged(null, null);
         }
 
         /// <summary>

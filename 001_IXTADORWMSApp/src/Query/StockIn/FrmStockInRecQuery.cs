@@ -63,6 +63,7 @@ namespace IXTADOR.WMS.App.Query.StockIn
         {
             _QueryForm.Bind(bsMain, () => new StockInRecDAL().Get(dtFrom.Value, dtTo.Value, txtBillNo.Text.Trim(), txtPrdCode.Text.Trim(), txtUserID.Text.Trim()),
                 Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDataErr", "获取入库记录失败"));
+            bsMain_CurrentChanged(null, null);
         }
 
         private void bsMain_CurrentChanged(object sender, EventArgs e)
