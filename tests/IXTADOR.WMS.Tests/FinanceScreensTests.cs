@@ -114,6 +114,30 @@ namespace IXTADOR.WMS.Tests
         }
 
         [Fact]
+        public void ATickClickedInTheGridCountsForTheToolbarButtonClickedNext()
+        {
+            string u = QueryKit.U();
+            PayList(u, 0);
+            QueryKit.With<FrmMtrPayListInfo>("tsmiMtrPayLIstInfo_Click", (f, dlg) =>
+            {
+                TestEnv.Field<TextBox>(f, "txtSName").Text = u;
+                TestEnv.Field<Button>(f, "btnQuery").PerformClick();
+                // As a click on the check box does under Mono: edit mode, the toggled edited value, the dirty notice.
+                DataGridView grid = TestEnv.Field<DataGridView>(f, "dgvMain");
+                var cell = (DataGridViewCheckBoxCell)grid.Rows[0].Cells["IsSelected"];
+                grid.CurrentCell = cell;
+                grid.BeginEdit(false);
+                cell.EditingCellFormattedValue = true;
+                cell.EditingCellValueChanged = true;
+                grid.NotifyCurrentCellDirty(true);
+                TestEnv.Field<ToolStripButton>(f, "btnAuditList").PerformClick();
+                Assert.Equal(new[] { "确认处理勾选的付款单？", "处理完成！" }, dlg.Messages);
+                dlg.Messages.Clear();
+                Assert.Equal(1, Rows<MtrPayInfo>(f).Single().ListStatus);
+            });
+        }
+
+        [Fact]
         public void AFailedStepRollsBackTheWholeAction()
         {
             string u = QueryKit.U();

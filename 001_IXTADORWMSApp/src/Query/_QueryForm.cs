@@ -54,7 +54,8 @@ namespace IXTADOR.WMS.App.Query
         }
 
         /// <summary>
-        /// 勾选列；勾选立即提交，工具栏按钮读到的就是所见的勾选
+        /// 勾选列；勾选立即提交。Mono 的表格不发 CurrentCellDirtyStateChanged，勾选到离开单元格才提交，
+        /// 所以读勾选的工具栏按钮先 dgvMain.EndEdit()，读到的才是所见的勾选
         /// </summary>
         public static void BuildSelectCol(DataGridView dgv, string catCode, string lngCode)
         {

@@ -115,6 +115,7 @@ namespace IXTADOR.WMS.App.Query.MtrStockIn
         /// </summary>
         private void DoStep(int step)
         {
+            dgvMain.EndEdit();
             IList<MtrPayInfo> list = bsMain.List as IList<MtrPayInfo>;
             List<MtrPayInfo> selected = list == null ? new List<MtrPayInfo>() : list.Where(p => p.IsSelected).ToList();
             if (selected.Count == 0)

@@ -84,6 +84,7 @@ namespace IXTADOR.WMS.App.Query.MtrStockIn
         /// </summary>
         private void btnCreateList_Click(object sender, EventArgs e)
         {
+            dgvMain.EndEdit();
             IList<MtrStkInNoPayQuery> list = bsMain.List as IList<MtrStkInNoPayQuery>;
             List<MtrStkInNoPayQuery> selected = list == null ? new List<MtrStkInNoPayQuery>() : list.Where(p => p.IsSelected).ToList();
             if (selected.Count == 0)

@@ -113,6 +113,7 @@ namespace IXTADOR.WMS.App.Query.StockIn
         /// </summary>
         private void DoStep(int step)
         {
+            dgvMain.EndEdit();
             IList<PrdReceivablesInfo> list = bsMain.List as IList<PrdReceivablesInfo>;
             List<PrdReceivablesInfo> selected = list == null ? new List<PrdReceivablesInfo>() : list.Where(p => p.IsSelected).ToList();
             if (selected.Count == 0)

@@ -90,6 +90,7 @@ namespace IXTADOR.WMS.App.Query.StockIn
         /// </summary>
         private void btnCreateList_Click(object sender, EventArgs e)
         {
+            dgvMain.EndEdit();
             IList<PrdReceivablesDetail> list = bsMain.List as IList<PrdReceivablesDetail>;
             List<PrdReceivablesDetail> selected = list == null ? new List<PrdReceivablesDetail>() : list.Where(p => p.IsSelected).ToList();
             if (selected.Count == 0)
