@@ -104,8 +104,10 @@ namespace IXTADOR.WMS.App.Basic
                 Program.ShowDBErrorDetailTips(ex, Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "EXCode", "获取角色失败！"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<Charactor>(list);
             dgvMain.AutoResizeColumns();
+            bsMain_CurrentChanged(null, null);
         }
 
         /// <summary>

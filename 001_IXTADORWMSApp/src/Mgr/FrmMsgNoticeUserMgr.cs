@@ -64,8 +64,10 @@ namespace IXTADOR.WMS.App.Mgr
                 Program.ShowDBErrorDetailTips(ex, Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetErr", "获取通知功能列表失败"));
                 return;
             }
+            bsMain.Position = 0;
             bsMain.DataSource = new BindingCollection<MsgNoticeUserRec>(list);
             dgvMain.AutoResizeColumns();
+            bsMain_CurrentChanged(null, null);
         }
 
         /// <summary>
@@ -86,6 +88,7 @@ namespace IXTADOR.WMS.App.Mgr
                     Program.ShowDBErrorDetailTips(ex, Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDetailErr", "获取通知人员失败"));
                 }
             }
+            bsDetail.Position = 0;
             bsDetail.DataSource = list;
             dgvDetail.AutoResizeColumns();
         }

@@ -54,7 +54,8 @@ namespace IXTADOR.WMS.App.Query
         }
 
         /// <summary>
-        /// 勾选列；勾选立即提交，工具栏按钮读到的就是所见的勾选
+        /// 勾选列；勾选立即提交。Mono 的表格不发 CurrentCellDirtyStateChanged，勾选到离开单元格才提交，
+        /// 所以读勾选的工具栏按钮先 dgvMain.EndEdit()，读到的才是所见的勾选
         /// </summary>
         public static void BuildSelectCol(DataGridView dgv, string catCode, string lngCode)
         {
@@ -64,7 +65,8 @@ namespace IXTADOR.WMS.App.Query
         }
 
         /// <summary>
-        /// 读取失败时提示，表格保留原来的行
+        /// 读取失败时提示，表格保留原来的行；
+        /// 换列表前回到第一行：Mono 的表格会沿用旧的行位置，新列表行数更少时出错
         /// </summary>
         public static void Bind<T>(BindingSource bs, Func<IList<T>> get, string errTxt)
         {
@@ -78,6 +80,7 @@ namespace IXTADOR.WMS.App.Query
                 Program.ShowDBErrorDetailTips(ex, errTxt);
                 return;
             }
+            bs.Position = 0;
             bs.DataSource = new BindingCollection<T>(list);
         }
 

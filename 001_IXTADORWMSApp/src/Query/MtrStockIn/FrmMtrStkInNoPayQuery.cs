@@ -63,6 +63,7 @@ namespace IXTADOR.WMS.App.Query.MtrStockIn
         {
             _QueryForm.Bind(bsMain, () => new MtrStkInNoPayQueryDAL().Get(dtFrom.Value, dtTo.Value, txtBillNo.Text.Trim()),
                 Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDataErr", "获取应付款数据失败"));
+            bsMain_CurrentChanged(null, null);
         }
 
         private void bsMain_CurrentChanged(object sender, EventArgs e)
@@ -83,6 +84,7 @@ namespace IXTADOR.WMS.App.Query.MtrStockIn
         /// </summary>
         private void btnCreateList_Click(object sender, EventArgs e)
         {
+            dgvMain.EndEdit();
             IList<MtrStkInNoPayQuery> list = bsMain.List as IList<MtrStkInNoPayQuery>;
             List<MtrStkInNoPayQuery> selected = list == null ? new List<MtrStkInNoPayQuery>() : list.Where(p => p.IsSelected).ToList();
             if (selected.Count == 0)

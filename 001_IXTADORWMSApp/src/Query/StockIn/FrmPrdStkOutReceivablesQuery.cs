@@ -60,6 +60,7 @@ namespace IXTADOR.WMS.App.Query.StockIn
         {
             _QueryForm.Bind(bsMain, () => new PrdReceivablesDetailDAL().Get(dtFrom.Value, dtTo.Value, txtBillNo.Text.Trim()),
                 Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "GetDataErr", "获取应收款数据失败"));
+            bsMain_CurrentChanged(null, null);
         }
 
         /// <summary>
@@ -89,6 +90,7 @@ namespace IXTADOR.WMS.App.Query.StockIn
         /// </summary>
         private void btnCreateList_Click(object sender, EventArgs e)
         {
+            dgvMain.EndEdit();
             IList<PrdReceivablesDetail> list = bsMain.List as IList<PrdReceivablesDetail>;
             List<PrdReceivablesDetail> selected = list == null ? new List<PrdReceivablesDetail>() : list.Where(p => p.IsSelected).ToList();
             if (selected.Count == 0)
