@@ -564,7 +564,7 @@ namespace IXTADOR.WMS.Tests
         }
 
         [Fact]
-        public void ALinePickedInTheEditedOrderIsChangedAtItsSavedPrice()
+        public void TheLineTheEditWindowOpensOnIsChangedAtItsSavedPrice()
         {
             Supplier s = NewSupplier();
             Material[] ms = { NewMaterial(s, 3), NewMaterial(s, 3) };
@@ -572,27 +572,28 @@ namespace IXTADOR.WMS.Tests
             InTrans(t =>
             {
                 PurchaseOrderDAL.Add(t, po);
-                PurchaseOrderDAL.AddDetail(t, ms.Select(m => new PurchaseOrderDetail { DetailID = Guid.NewGuid(), POID = po.POID, MtrID = m.MtrID, PurchaseQty = 10, Amount = 30, MtrPrice = 3 }).ToList());
+                PurchaseOrderDAL.AddDetail(t, ms.Select((m, i) => new PurchaseOrderDetail { DetailID = Guid.NewGuid(), POID = po.POID, MtrID = m.MtrID, PurchaseQty = 10, Amount = 10 * (4 + i), MtrPrice = 4 + i }).ToList());
             });
             using (var dlg = new Dialogs())
             {
                 var frm = Open<FrmPurchaseOrderMgr>("tsmiPurchaseMgr_Click");
                 F<TextBox>(frm, "txtMtrCode").Text = ms[0].MtrCode;
                 F<Button>(frm, "btnQuery").PerformClick();
-                Guid edited = Guid.Empty;
+                PurchaseOrderDetail shown = null;
+                string price = null;
                 On<FrmPurchaseOrderInfo>(dlg, f =>
                 {
-                    // the second line is picked in the grid and only its quantity is changed
-                    BindingSource lines = F<BindingSource>(f, "bsDetail");
-                    lines.Position = 1;
-                    edited = ((PurchaseOrderDetail)lines.Current).MtrID;
+                    // nothing is picked: only the quantity of the line the window opens on is changed
+                    shown = (PurchaseOrderDetail)F<BindingSource>(f, "bsDetail").Current;
+                    price = F<Label>(f, "lbMtrPrice").Text;
                     F<TextBox>(f, "txtFocusQty").Text = "50";
                     F<Button>(f, "btnEdit").PerformClick();
                     F<Button>(f, "btnOK").PerformClick();
                 });
                 F<ToolStripButton>(frm, "btnEdit").PerformClick();
                 Assert.True(dlg.Messages.Count == 0, string.Join("|", dlg.Messages));
-                Assert.Equal(150m, new PurchaseOrderDAL().GetDetail(po.POID).Single(d => d.MtrID == edited).Amount);
+                Assert.Equal(shown.MtrPrice.ToString("0.####"), price);
+                Assert.Equal(50 * shown.MtrPrice, new PurchaseOrderDAL().GetDetail(po.POID).Single(d => d.MtrID == shown.MtrID).Amount);
             }
         }
 

@@ -6,6 +6,7 @@ using IXTADOR.WMS.Entity.Mgr;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -149,6 +150,14 @@ namespace IXTADOR.WMS.App.Mgr.PurchaseOrderMgr
             {
                 _MsgBox.ShowWarning(T("POIsAudit", "采购订单已审核，不能编辑！"));
                 return;
+            }
+            // The edit window opens on the first line and shows these header values for it.
+            PurchaseOrderDetail first = cur.DetailList.FirstOrDefault();
+            if (first != null)
+            {
+                cur.Color = first.Color;
+                cur.MtrSpec = first.MtrSpec;
+                cur.MtrPrice = first.MtrPrice.ToString("0.####");
             }
             using (FrmPurchaseOrderInfo frm = new FrmPurchaseOrderInfo(ManageType.Edit, cur))
             {
