@@ -117,6 +117,9 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
         {
             // On the first call this is the first date InitComboBox put into the combo.
             string selectedFocusDate = cbFocusDate.Text.Trim();
+            mtrReqList.Clear();
+            mtrReqDtList.Clear();
+            bsMtrReq.ResetBindings(false);
             IList<SalesFocus> focusData = null;
             MRPDAL DAL = new MRPDAL();
 
@@ -193,6 +196,7 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
             var bsMtrStkList = new BindingCollection<MtrStockInventory>(mtrStkList);
             bsMtrStock.Position = 0;
             bsMtrStock.DataSource = bsMtrStkList;
+            btnCal.Enabled = true;
 
             //获取品番BOM的数据
             try
@@ -412,8 +416,15 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
                                     // Reground stock is used first and only the rest comes out of
                                     // StkQty. Example: need 80, FSMtrStkQty 30, StkQty 70 gives
                                     // StkQty 20 and FSMtrStkQty 0.
-                                    mtrStk.StkQty = mtrStk.StkQty - (leftPrdWeight - mtrStk.FSMtrStkQty);
-                                    mtrStk.FSMtrStkQty = 0;
+                                    if (leftPrdWeight <= mtrStk.FSMtrStkQty)
+                                    {
+                                        mtrStk.FSMtrStkQty = mtrStk.FSMtrStkQty - leftPrdWeight;
+                                    }
+                                    else
+                                    {
+                                        mtrStk.StkQty = mtrStk.StkQty - (leftPrdWeight - mtrStk.FSMtrStkQty);
+                                        mtrStk.FSMtrStkQty = 0;
+                                    }
                                 }
                             }
 
@@ -455,7 +466,7 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
 
             // Stock lists were consumed and the requirement lists only grow, so a second run would
             // net against reduced stock and add duplicate rows. The button is disabled once
-            // results exist.
+            // results exist, until a query reloads the stock and clears the lists.
             if (mtrReqDtList.Count > 0)
             {
                 bsMtrReq.DataSource = mtrReqDtList;
