@@ -65,6 +65,9 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
                 this.bsDetail.DataSource = instance.DetailList;
                 txtSalesMan.Text = instance.SalesMan;
                 cbCustormer.Text = instance.SName;
+                DateTime focusMonth;
+                if (DateTime.TryParseExact(instance.FocusDate, "yyyyMM", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out focusMonth))
+                    dtDate.Value = focusMonth;
                 // In Edit mode the customer is locked, so the existing lines stay with the
                 // customer they were priced for.
                 cbCustormer.Enabled = false;
@@ -143,6 +146,7 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
                 }
             }
             bsPrd.DataSource = PrdCodeList;
+            txtFocusQty_TextChanged(txtFocusQty, EventArgs.Empty);
 
         }
 
@@ -173,7 +177,9 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
                 // Amount is quantity × price, e.g. 1500 × 2.5 shows "3,750". The thousands
                 // separator is parsed back later because decimal.TryParse accepts group separators
                 // by default.
-                lbAmount.Text = (Convert.ToDecimal(txtFocusQty.Text.Trim()) * Convert.ToDecimal(lbPrdPrice.Text.Trim())).ToString("#,0.####");
+                decimal qty, price;
+                if (decimal.TryParse(txtFocusQty.Text.Trim(), out qty) && decimal.TryParse(lbPrdPrice.Text.Trim(), out price))
+                    lbAmount.Text = (qty * price).ToString("#,0.####");
 
             }
 
@@ -217,6 +223,7 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
             int idx = 9999;
 
             //获取idx
+            if (Mantype == ManageType.Add)
             try
             {
                 // The index is looked up for today's date, so numbering runs per day. If the
@@ -236,7 +243,8 @@ namespace IXTADOR.WMS.App.Mgr.FocusMgr
             // The bill number is "SF-", then the six-digit day, then idx padded to four digits, so
             // an idx of 7 gives a suffix of "0007". The "0000" format pads but never cuts, so an
             // idx of 12345 stays five digits.
-            instance.BillNo = string.Format("SF-{0}{1}", DateTime.Now.ToString("yyMMdd"), idx.ToString("0000"));
+            if (Mantype == ManageType.Add)
+                instance.BillNo = string.Format("SF-{0}{1}", DateTime.Now.ToString("yyMMdd"), idx.ToString("0000"));
             instance.ModifyTime = DateTime.Now;
             // Only the year and month of the picker are kept, as a six-character string. The day
             // is dropped.
