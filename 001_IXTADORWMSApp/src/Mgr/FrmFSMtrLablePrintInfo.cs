@@ -64,18 +64,24 @@ namespace IXTADOR.WMS.App.Mgr{
         }
         /// <summary>
         /// txtMtrColor is read-only, so this runs only when a material is selected. An empty colour
-        /// leaves the product list as it was.
+        /// clears the product list and colour code.
         /// </summary>
         private void txtMtrColor_TextChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtMtrColor.Text.Trim())) return;
+            if (string.IsNullOrEmpty(txtMtrColor.Text.Trim()))
+            {
+                bsPrd.DataSource = null;
+                cbPrdCode.Text = string.Empty;
+                txtColorCode.Text = string.Empty;
+                return;
+            }
             try
             {
                 IList<PrdStdInfo> list =new  FSMaterialPrintMgrDAL().GetP(this.txtMtrColor.Text);
-                 cbPrdCode.DataSource = list;
-                 cbPrdCode.DisplayMember = "PrdCode";
-                 // bsPrd gets the same list so that its CurrentChanged fills txtColorCode.
                  bsPrd.DataSource = list;
+                 cbPrdCode.DataSource = bsPrd;
+                 cbPrdCode.DisplayMember = "PrdCode";
+                 // The combo binds through bsPrd so that its CurrentChanged fills txtColorCode.
             }
             catch (Exception ex)
             {
@@ -95,7 +101,7 @@ namespace IXTADOR.WMS.App.Mgr{
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(cbMtrCode.Text.Trim()))
+            if (string.IsNullOrEmpty(cbMtrCode.Text.Trim()) || !(cbMtrCode.SelectedItem is Material))
             {
                 _MsgBox.ShowWarning(Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "SelectMtrName", "请选择物料编号"));
                 return;
@@ -158,7 +164,7 @@ namespace IXTADOR.WMS.App.Mgr{
                 // index 42 gives "FS-yyMMdd00042".
                 fs.SN = string.Format("FS-{0}{1}", new ServerTimeDAL().GetDBServerTime().ToString("yyMMdd"), newidx.ToString("00000"));
                 fs.MtrID = (cbMtrCode.SelectedItem as Material).MtrID;
-                fs.MtrName = cbMtrCode.Text;
+                fs.MtrName = (cbMtrCode.SelectedItem as Material).MtrName;
                 fs.NewMtrCode = lbMtrCode.Text;
                 fs.PrdCode = cbPrdCode.Text;
                 fs.ColorCode = txtColorCode.Text;
