@@ -126,14 +126,18 @@ namespace IXTADOR.WMS.App.Mgr
             // is skipped.
             if (String.IsNullOrEmpty(txtMtrColor.Text.Trim()))
             {
+                cbPrdCode.DataSource = null;
+                cbPrdCode.Text = string.Empty;
+                bsPrd.DataSource = null;
+                txtColorCode.Text = string.Empty;
                 return;
             }
             try
             {
                 IList<PrdStdInfo> PrdList = new MtrLablePrintMgrDAL().GetP(txtMtrColor.Text);
-                cbPrdCode.DataSource = PrdList;
-                cbPrdCode.DisplayMember = "PrdCode";
                 bsPrd.DataSource = PrdList;
+                cbPrdCode.DataSource = bsPrd;
+                cbPrdCode.DisplayMember = "PrdCode";
             }
             catch (Exception ex)
             {
@@ -272,8 +276,8 @@ namespace IXTADOR.WMS.App.Mgr
                 item.UserID = Program.CurrentLoginUser.UserID;
                 item.ModifyTime = DateTime.Now;
                 item.IncomDate = this.dtIncomDate.Value;
-                item.MtrName = MtrCode;
-                item.MtrCode = txtMtrName.Text;
+                item.MtrName = txtMtrName.Text;
+                item.MtrCode = MtrCode;
                 item.PrdCode = cbPrdCode.Text;
                 item.MtrSpec = this.txtMtrSpec.Text;
                 item.SName = this.txtSName.Text;
