@@ -296,6 +296,8 @@ namespace IXTADOR.WMS.App.Mgr
 			}
 			// The audit fields are set on the bound object before the save, so the grid can show
 			// them once it is refreshed.
+			var oldAuditUserID = prdReturnGoods.AuditUserID;
+			var oldAuditTime = prdReturnGoods.AuditTime;
 			prdReturnGoods.AuditUserID = Program.CurrentLoginUser.UserID;
 			prdReturnGoods.AuditStatus = true;
 			prdReturnGoods.AuditTime = new ServerTimeDAL().GetDBServerTime();
@@ -326,6 +328,9 @@ namespace IXTADOR.WMS.App.Mgr
 			}
 			catch (Exception ex)
 			{
+				prdReturnGoods.AuditUserID = oldAuditUserID;
+				prdReturnGoods.AuditStatus = false;
+				prdReturnGoods.AuditTime = oldAuditTime;
 				_MsgBox.ShowWarning(Program.GetDisplayTxtFromAppMultiLangList(this.catCode, this.lngCode, "AuditErr", "审核发生错误：" + ex.Message));
 				return;
 			}
@@ -334,6 +339,12 @@ namespace IXTADOR.WMS.App.Mgr
 				_MsgBox.ShowWarning(Program.GetDisplayTxtFromAppMultiLangList(this.catCode, this.lngCode, "AuditFinished", "审核完成！"));
 				// The refresh redraws the status, auditor and audit time columns for this row.
 				this.bsMain.ResetCurrentItem();
+			}
+			else
+			{
+				prdReturnGoods.AuditUserID = oldAuditUserID;
+				prdReturnGoods.AuditStatus = false;
+				prdReturnGoods.AuditTime = oldAuditTime;
 			}
 		}
 
