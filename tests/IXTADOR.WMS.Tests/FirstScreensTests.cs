@@ -210,6 +210,8 @@ namespace IXTADOR.WMS.Tests
             var c = new Customer { SID = Guid.NewGuid(), SCode = Unique("C"), SName = Unique("客户"), Currency = "RMB", UserID = "admin", IsAudit = true, AuditUserID = "admin" };
             new CustomerDAL().Add(c);
             new CustomerDAL().UpdateIsAudit(c);
+            TestEnv.Sql("INSERT INTO MD.Color (CID, ColorName, UserID, ModifyTime, IsAudit) VALUES (NEWID(), @n, 'admin', GETDATE(), 1)", "@n", c.SName);
+            TestEnv.Sql("INSERT INTO BoxInRec (RecID, Model, BoxCount, BoxNo, BizTime, UserID) VALUES (NEWID(), @n, 1, 'B1', GETDATE(), 'admin')", "@n", c.SName);
             return c;
         }
 
@@ -225,6 +227,8 @@ namespace IXTADOR.WMS.Tests
                 Set(f, name, "10");
             }
             Pick(f, "cbCustormer", customer);
+            Pick(f, "cbColor", customer);
+            Pick(f, "cbBoxModel", customer);
             Ok(f);
         };
 

@@ -212,19 +212,19 @@ namespace IXTADOR.WMS.App.Mgr
             // These combos are DropDownLists, so the text is the selected entry's display name,
             // including the prompt entry.
             string sName = this.cbCustormer.Text.Trim();
-            if (string.IsNullOrEmpty(sName))
+            if (string.IsNullOrEmpty(sName) || this.cbCustormer.SelectedIndex <= 0)
             {
                 _MsgBox.ShowWarning(Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "SelectCustormer", "请选择客户"));
                 return;
             }
             string color = this.cbColor.Text.Trim();
-            if (string.IsNullOrEmpty(color))
+            if (string.IsNullOrEmpty(color) || this.cbColor.SelectedIndex <= 0)
             {
                 _MsgBox.ShowWarning(Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "SelectColor", "请选择颜色"));
                 return;
             }
             string boxModel= this.cbBoxModel.Text.Trim();
-            if (string.IsNullOrEmpty(boxModel))
+            if (string.IsNullOrEmpty(boxModel) || this.cbBoxModel.SelectedIndex <= 0)
             {
                 _MsgBox.ShowWarning(Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "SelectBoxModel", "请选择周转箱"));
                 return;
