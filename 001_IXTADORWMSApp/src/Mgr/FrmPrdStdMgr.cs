@@ -195,8 +195,13 @@ namespace IXTADOR.WMS.App.Mgr
             
             try
             {
-                // Only the trimmed product code is passed to the query.
+                // Only the trimmed product code is passed to the query. The customer name is then
+                // matched against the returned rows.
                 listRcvItem = new PrdStdInfoDAL().Get(prdCode);
+                if (listRcvItem != null && sName.Length > 0)
+                {
+                    listRcvItem = listRcvItem.Where(p => p.SName != null && p.SName.Contains(sName)).ToList();
+                }
             }
             catch (Exception ex)
             {
