@@ -115,8 +115,8 @@ namespace IXTADOR.WMS.App.Mgr
 
         private void BindData()
         {
-            // The filter is the shown text, trimmed, not the selected value.
-            string userId = this.cbUser.Text.Trim();
+            // The filter is the selected user's ID, trimmed; the placeholder entry gives an empty filter.
+            string userId = Convert.ToString(this.cbUser.SelectedValue).Trim();
 
             IList<WarningNotice> list = null;
             try
