@@ -291,6 +291,7 @@ namespace IXTADOR.WMS.App.Mgr.SalesOrderMgr
 			}
 			List<SalesOrderDetail> list = bsDetail.List as List<SalesOrderDetail>;
 			int num = 9999;
+			if (Mantype == ManageType.Add)
 			try
 			{
 				// If the daily index cannot be read, the method returns before any field of the
@@ -306,7 +307,8 @@ namespace IXTADOR.WMS.App.Mgr.SalesOrderMgr
 			instance.PrdCode = cbPrdCode.Text.Trim();
 			// The number is "SO-" plus the database server's date as yyMMdd plus the index padded
 			// to four digits. For example, index 37 gives SO-yyMMdd0037, and an index above 9999
-			// just gets longer. This also runs in Edit mode, so every save assigns a new SONO.
+			// just gets longer. In Edit mode the existing SONO is kept.
+			if (Mantype == ManageType.Add)
 			instance.SONO = $"SO-{new ServerTimeDAL().GetDBServerTime().ToString("yyMMdd")}{num.ToString("0000")}";
 			Instance.TodayPO = txtTodayPO.Text.Trim();
 			Instance.BillNo = cbFC.Text.Trim();
@@ -448,6 +450,7 @@ namespace IXTADOR.WMS.App.Mgr.SalesOrderMgr
 			// product back into the editor so Update can change it.
 			string text = dgvDetail.CurrentRow.Cells[0].Value.ToString();
 			cbPrdCode.Text = text;
+			cbPrdCode_SelectedIndexChanged(cbPrdCode, EventArgs.Empty);
 		}
 
 		private void btnUpdate_Click(object sender, EventArgs e)
