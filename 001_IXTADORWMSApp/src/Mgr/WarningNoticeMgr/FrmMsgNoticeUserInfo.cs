@@ -244,8 +244,7 @@ namespace IXTADOR.WMS.App.Mgr.WarningNoticeMgr
                 IXTADOR.WMS.Common._MsgBox.ShowWarning(Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "SELECTFUN", "请先选择功能"));
                 return;
             }
-            string catDesc = Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "SELECTFUN", "请先选择功能");
-            if (currMaster.FuncCode == catDesc)
+            if (currMaster.FuncCode == "--SelectFuntion--")
             {
                 IXTADOR.WMS.Common._MsgBox.ShowWarning(Program.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "SELECTFUN", "请先选择功能"));
                 return;
