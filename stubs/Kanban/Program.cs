@@ -65,7 +65,7 @@ static (bool, string) LoadDocs(string json)
     return (true, $"{doc.RootElement.GetProperty("KBName").GetString()}: {prds.Count} products, {docs} documents, first {string.Join(",", first)}");
 }
 
-// One file part, ended by CRLF and the boundary line, as HttpFileHelper.UploadFile writes it.
+// One file part, ended by CRLF and the closing boundary line, as HttpFileHelper.UploadFile writes it.
 static (bool, string) Upload(byte[] body, string boundary, string dir)
 {
     string head = Encoding.UTF8.GetString(body, 0, Math.Min(body.Length, 1024));
@@ -73,7 +73,7 @@ static (bool, string) Upload(byte[] body, string boundary, string dir)
     int nameAt = head.IndexOf("filename=\"") + 10;
     string name = Path.GetFileName(head.Substring(nameAt, head.IndexOf('"', nameAt) - nameAt));
     start = Encoding.UTF8.GetByteCount(head.Substring(0, start));
-    int end = body.Length - Encoding.ASCII.GetByteCount("\r\n--" + boundary + "\r\n");
+    int end = body.Length - Encoding.ASCII.GetByteCount("\r\n--" + boundary + "--\r\n");
     File.WriteAllBytes(Path.Combine(dir, name), body[start..end]);
     Console.WriteLine($"Upload {name} {end - start}");
     return (true, name);

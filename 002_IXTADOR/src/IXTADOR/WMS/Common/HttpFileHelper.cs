@@ -25,7 +25,7 @@ namespace IXTADOR.WMS.Common
             string boundary = "----------" + DateTime.Now.Ticks.ToString("x");
             // Written after the file data. The leading CRLF ends the file part before the boundary
             // line.
-            byte[] beginboundary = Encoding.ASCII.GetBytes("\r\n--" + boundary + "\r\n");
+            byte[] beginboundary = Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
 
             StringBuilder sbHeader = new StringBuilder();
             sbHeader.Append("--");
