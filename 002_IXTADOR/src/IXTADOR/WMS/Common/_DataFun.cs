@@ -164,11 +164,14 @@ namespace IXTADOR.WMS.Common
             /// <returns></returns>
             public static bool CompareByteArr(byte[] aOldByteArr, byte[] aNewByteArr)
             {
-                // The loop count comes only from the first array's length. A shorter second array
-                // throws IndexOutOfRangeException.
-                for (int i = aOldByteArr.GetLength(0) / 2; i >= 1; i--)
+                // Arrays of different lengths are not equal, so the loop stays within both arrays.
+                if (aOldByteArr.GetLength(0) != aNewByteArr.GetLength(0))
                 {
-                    if ((aOldByteArr[2 * i - 1] != aNewByteArr[2 * i - 1]) || (aOldByteArr[i - 1] != aNewByteArr[i - 1]))
+                    return false;
+                }
+                for (int i = aOldByteArr.GetLength(0) - 1; i >= 0; i--)
+                {
+                    if (aOldByteArr[i] != aNewByteArr[i])
                     {
                         return false;
                     }
