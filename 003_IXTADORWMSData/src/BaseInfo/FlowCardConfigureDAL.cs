@@ -208,10 +208,9 @@ namespace IXTADOR.WMS.Data.BaseInfo
             // Loads every product type already in use by any template before filtering the new
             // list.
             IList<FlowCardProTypeRec> lst1 = Get();
-            // Drops an input whose ProductType contains any existing type as a substring (so "AB"
-            // is dropped when "A" exists), then groups by the trimmed value so duplicates insert
-            // once. A null ProductType in the input throws here.
-            var lst2 = lst.Where(a => lst1.All(t => !a.ProductType.Contains(t.ProductType))).GroupBy(b => b.ProductType.Trim()).ToList();
+            // Drops an input whose trimmed ProductType equals an existing type, then groups by the
+            // trimmed value so duplicates insert once. A null ProductType in the input throws here.
+            var lst2 = lst.Where(a => lst1.All(t => a.ProductType.Trim() != t.ProductType)).GroupBy(b => b.ProductType.Trim()).ToList();
             string sql = "insert into FlowCardProTypeRec (RowID, FctRowID, ProductType, UserName, CreateTime) values (@RowID, @FctRowID, @ProductType, @UserName, @CreateTime)";
             int resultRowsNum = 0;
             try
@@ -242,9 +241,8 @@ namespace IXTADOR.WMS.Data.BaseInfo
             {
                 throw;
             }
-            // Compares inserted rows to the unfiltered input count, so filtered or merged entries
-            // make the result false even though nothing failed; an empty list returns true.
-            return resultRowsNum >= lst.Count;
+            // Compares inserted rows to the filtered and merged count; an empty list returns true.
+            return resultRowsNum >= lst2.Count;
         }
 
         /// <summary>
