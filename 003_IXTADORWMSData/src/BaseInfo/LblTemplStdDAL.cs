@@ -89,7 +89,7 @@ BEGIN
 	UPDATE  M2.LblTemplStd
 	SET         Client =@Client, RetState = 1, 
 					CreateTime = GETDATE(), UserId = @UserId, Remark = @Remark
-	WHERE   (TemplTypeId = @TemplTypeId)
+	WHERE   (Client = @Client)
 END ";
             
             using (SqlCommand cmd = trans.Connection.CreateCommand())
