@@ -251,18 +251,18 @@ values(@ModelCode,@CM_CRI,@CM_MODELTYPE,@KELVIN,@FullBoxUnit,@PKGTYPE,@Site,@MOD
                                 SqlParameterCollection param = cmd.Parameters;
                                 foreach (var item in lst)
                                 {
-                                    // Unlike the single Add, nulls are assigned directly, and a
-                                    // null Value on a parameter is not the same as DBNull.
-                                    param["@ModelCode"].Value = item.ModelCode;
-                                    param["@CM_CRI"].Value = item.CM_CRI;
-                                    param["@CM_MODELTYPE"].Value = item.CM_MODELTYPE;
-                                    param["@KELVIN"].Value = item.KELVIN;
+                                    // As in the single Add, null text fields become empty strings;
+                                    // a null Value on a parameter is not the same as DBNull.
+                                    param["@ModelCode"].Value = (object)item.ModelCode ?? DBNull.Value;
+                                    param["@CM_CRI"].Value = item.CM_CRI ?? string.Empty;
+                                    param["@CM_MODELTYPE"].Value = item.CM_MODELTYPE ?? string.Empty;
+                                    param["@KELVIN"].Value = item.KELVIN ?? string.Empty;
                                     param["@FullBoxUnit"].Value = item.FullBoxUnit;
-                                    param["@PKGTYPE"].Value = item.PKGTYPE;
-                                    param["@Site"].Value = item.Site;
-                                    param["@MODELTYPE"].Value = item.MODELTYPE;
-                                    param["@SUBPKGTYPE"].Value = item.SUBPKGTYPE;
-                                    param["@BMTCCODE"].Value =item.BMTCCODE;
+                                    param["@PKGTYPE"].Value = item.PKGTYPE ?? string.Empty;
+                                    param["@Site"].Value = item.Site ?? string.Empty;
+                                    param["@MODELTYPE"].Value = item.MODELTYPE ?? string.Empty;
+                                    param["@SUBPKGTYPE"].Value = item.SUBPKGTYPE ?? string.Empty;
+                                    param["@BMTCCODE"].Value = item.BMTCCODE ?? string.Empty;
                                     
                                     resultRows += cmd.ExecuteNonQuery();
                                 }
