@@ -65,7 +65,7 @@ namespace IXTADOR.WMS.Data.BaseInfo
                         // each insert.
                         iTemp += cmd.ExecuteNonQuery();
                     }
-                    return iTemp > lst.Count;
+                    return iTemp == lst.Count;
                 }
             }
             catch
