@@ -24,7 +24,7 @@ B as (select A.EqNo,B.OrderNo,B.ProductName,B.ProductType,A.PlanUserName,A.PlanT
 inner join UT_PrdTask as B on A.OrderID=B.OrderID where 
 PlanTime=(select max(PlanTime) from OrderScheduleRec where EqNo=A.EqNo group by EqNo))
 select A_1.EqNo,B_1.OrderNo,B_1.ProductName,B_1.ProductType,B_1.PlanUserName,B_1.PlanTime,B_1.StartEqUserName,B_1.StartEqTime from EqNoInfo as A_1 
-LEFT OUTER JOIN B as B_1 on A_1.EqNo=B_1.EqNo where B_1.StartEqTime between @startTime and @endTime";
+LEFT OUTER JOIN B as B_1 on A_1.EqNo=B_1.EqNo where (B_1.StartEqTime is null or B_1.StartEqTime between @startTime and @endTime)";
 
             // The EqNo filter is appended only when a value is given; the parameter below uses the
             // same condition so SQL and parameters stay matched.
