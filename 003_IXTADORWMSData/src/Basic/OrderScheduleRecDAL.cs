@@ -151,7 +151,7 @@ namespace IXTADOR.WMS.Data.Basic
                                 cmd.Parameters["@PlanTime"].Value = obj.PlanTime;
                                 cmd.Parameters["@StartEqUserID"].Value = obj.StartEqUserID;
                                 cmd.Parameters["@StartEqUserName"].Value = obj.StartEqUserName;
-                                cmd.Parameters["@Remark"].Value = obj.Remark;
+                                cmd.Parameters["@Remark"].Value = (object)obj.Remark ?? DBNull.Value;
                                 intRes += cmd.ExecuteNonQuery();
                             }
                             CommonDAL.CommitTransaction(tans);
@@ -239,10 +239,10 @@ namespace IXTADOR.WMS.Data.Basic
         {
             // Two statements are sent in one batch. The first disables the current plan row and
             // records its new machine, and the second writes a change record in which the old EqNo
-            // becomes EqNoBefore and the new machine becomes EqNo. No explicit transaction wraps
-            // the pair.
-            string sql = "update OrderScheduleRec set EnableStatus=1,ChangeToEqNo=@ChangeToEqNo where OrderID=@OrderID and RowID=@RowID and EqNo=@EqNo;";
-            sql = sql + "insert into EquipmentChangedRec (RowID,OrderID,EqNo,PlanUserID,PlanTime,EqNoBefore,Remak,OrderShdRowID) values (@UpRowID,@OrderID,@ChangeToEqNo,@PlanUserID,@PlanTime,@EqNo,@Remak,@RowID)";
+            // becomes EqNoBefore and the new machine becomes EqNo. The pair runs in one transaction,
+            // and the insert runs only when the update matched a row.
+            string sql = "set xact_abort on;begin tran;update OrderScheduleRec set EnableStatus=1,ChangeToEqNo=@ChangeToEqNo where OrderID=@OrderID and RowID=@RowID and EqNo=@EqNo;";
+            sql = sql + "if @@ROWCOUNT > 0 insert into EquipmentChangedRec (RowID,OrderID,EqNo,PlanUserID,PlanTime,EqNoBefore,Remak,OrderShdRowID) values (@UpRowID,@OrderID,@ChangeToEqNo,@PlanUserID,@PlanTime,@EqNo,@Remak,@RowID);commit tran;";
             try
             {
                 using (DbCommand cmd = db.GetSqlStringCommand(sql))
@@ -257,8 +257,8 @@ namespace IXTADOR.WMS.Data.Basic
                     db.AddInParameter(cmd, "@PlanUserID", DbType.String, obj.PlanUserID);
                     db.AddInParameter(cmd, "@PlanTime", DbType.DateTime, obj.PlanTime);
                     db.AddInParameter(cmd, "@Remak", DbType.String, obj.Remark);
-                    // The result is greater than zero when either statement touched a row, so true
-                    // does not prove that both statements succeeded.
+                    // The result is greater than zero only when the update matched a row, and a
+                    // failed insert rolls back both statements and raises an error.
                     return db.ExecuteNonQuery(cmd) > 0;
                 }
             }
