@@ -74,11 +74,11 @@ namespace IXTADOR.WMS.Data.Basic
                     {
                         cmd.Parameters["@RowID"].Value = obj.RowID;
                         cmd.Parameters["@ChkRowID"].Value = ChkRowID;
-                        cmd.Parameters["@ProductType"].Value = obj.ProductType;
-                        cmd.Parameters["@ProductName"].Value = obj.ProductName;
-                        cmd.Parameters["@Werks"].Value = obj.Werks;
-                        cmd.Parameters["@Stock"].Value = obj.Stock;
-                        cmd.Parameters["@StockRemark"].Value = obj.StockRemark;
+                        cmd.Parameters["@ProductType"].Value = (object)obj.ProductType ?? DBNull.Value;
+                        cmd.Parameters["@ProductName"].Value = (object)obj.ProductName ?? DBNull.Value;
+                        cmd.Parameters["@Werks"].Value = (object)obj.Werks ?? DBNull.Value;
+                        cmd.Parameters["@Stock"].Value = (object)obj.Stock ?? DBNull.Value;
+                        cmd.Parameters["@StockRemark"].Value = (object)obj.StockRemark ?? DBNull.Value;
                         cmd.Parameters["@Qty"].Value = obj.Qty;
                         // The count of affected rows is summed across all lines. An exception
                         // stops the loop and is rethrown, leaving the rollback to the caller.
