@@ -21,7 +21,7 @@ namespace IXTADOR.WMS.Data
         public static int GetMaxIdx(DateTime bizDate, string bizName, int count)
         {
             //先把值取出来
-            const string sql = @"IF EXISTS (SELECT [Counter] FROM BillNo WHERE BizDate = @bizDate AND BizName = @bizName)
+            const string sql = @"IF EXISTS (SELECT [Counter] FROM BillNo WITH (UPDLOCK, HOLDLOCK) WHERE BizDate = @bizDate AND BizName = @bizName)
 	UPDATE BillNo SET [Counter]=[Counter]+@count WHERE BizDate = @bizDate AND BizName = @bizName
 ELSE
 	INSERT INTO BillNo(RowID, BizName, BizDate, [Counter]) VALUES(NEWID(), @bizName, @bizDate, @count);
@@ -79,7 +79,7 @@ SELECT [Counter] FROM BillNo WHERE BizDate = @bizDate AND BizName = @bizName";
         public static int GetMax(string bizName, int count)
         {
             //先把值取出来
-            const string sql = @"IF EXISTS (SELECT [Counter] FROM BillNo WHERE BizName = @bizName)
+            const string sql = @"IF EXISTS (SELECT [Counter] FROM BillNo WITH (UPDLOCK, HOLDLOCK) WHERE BizName = @bizName)
 	UPDATE BillNo SET [Counter]=[Counter]+@count WHERE    BizName = @bizName
 ELSE
 	INSERT INTO BillNo(RowID, BizName, [Counter]) VALUES(NEWID(), @bizName, @count);

@@ -358,6 +358,12 @@ from pg_attribute a join pg_type t on t.oid = a.atttypid where a.attrelid = $1::
             if (n.DatabaseIdentifier != null) Blank(n.FirstTokenIndex, (string.IsNullOrEmpty(n.SchemaIdentifier?.Value) ? n.BaseIdentifier : n.SchemaIdentifier).FirstTokenIndex - 1);
         }
 
+        // t AS a WITH (UPDLOCK, HOLDLOCK) -> t AS a: PostgreSQL takes row locks as it writes.
+        public override void Visit(NamedTableReference t)
+        {
+            if (t.TableHints.Count > 0) Blank(Math.Max(t.SchemaObject.LastTokenIndex, t.Alias?.LastTokenIndex ?? 0) + 1, t.LastTokenIndex);
+        }
+
         public override void Visit(SelectStatement s)
         {
             if (s.Into != null && s.Into.BaseIdentifier.Value.StartsWith("#")) c.tx[s.Into.FirstTokenIndex - 1] += " TEMP ";
