@@ -20,9 +20,9 @@ namespace IXTADOR.WMS.Data
             List<CurrencySelect> S1 = new List<CurrencySelect>();
             string SQL = @"SELECT Currency
 FROM       Currency
-WHERE     (1 = 1)";
+WHERE     (1 = 1){0}";
              bool useOrder2 = !string.IsNullOrEmpty(Currency) && !Currency.Contains("所有");
-            SQL = string.Format(SQL, (useOrder2 ? " and  B.MtrName=@MtrName" : string.Empty));
+            SQL = string.Format(SQL, (useOrder2 ? " and  Currency=@Currency" : string.Empty));
             using (System.Data.Common.DbCommand cmd = this.db.GetSqlStringCommand(SQL))
             {
                 if (useOrder2)
