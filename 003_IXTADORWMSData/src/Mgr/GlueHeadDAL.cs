@@ -79,9 +79,10 @@ ORDER BY ModifyTime DESC";
                 {
                     IXTADOR.WMS.Entity.GlueHeadActualAmount obj = new IXTADOR.WMS.Entity.GlueHeadActualAmount();
 
-                    // RecID is not read here, so returned objects keep their default RecID and
-                    // cannot be passed straight to Update or Delete to target the stored row.
+                    // RecID is read here, so returned objects carry their stored RecID and
+                    // can be passed straight to Update or Delete to target the stored row.
                     obj.ModelNo = IXTADOR.WMS.Data.ReaderHelper.GetValue<string>(reader, "ModelNo");
+                    obj.RecID = IXTADOR.WMS.Data.ReaderHelper.GetValue<Guid>(reader, "RecID");
                     obj.OrderNo = IXTADOR.WMS.Data.ReaderHelper.GetValue<string>(reader, "OrderNo");
                     obj.Weight = IXTADOR.WMS.Data.ReaderHelper.GetValue<decimal>(reader, "Weight");
                     obj.UserID = IXTADOR.WMS.Data.ReaderHelper.GetValue<string>(reader, "UserID");
