@@ -76,12 +76,12 @@ namespace IXTADOR.WMS.Data.Mgr
                     SqlParameterCollection ppc = comStkOut.Parameters;
                     foreach (ProducePlan entity in list)
                     {
-                        ppc["@PrdCode"].Value = entity.PrdCode;
+                        ppc["@PrdCode"].Value = (object)entity.PrdCode ?? DBNull.Value;
                         ppc["@PlanWorkTime"].Value = entity.PlanWorkTime;
                         ppc["@EqQty"].Value = entity.EqQty;
                         ppc["@ModelTon"].Value = entity.ModelTon;
-                        ppc["@EqRemark"].Value = entity.EqRemark;
-                        ppc["@OpUserID"].Value = entity.OpUserID;
+                        ppc["@EqRemark"].Value = (object)entity.EqRemark ?? DBNull.Value;
+                        ppc["@OpUserID"].Value = (object)entity.OpUserID ?? DBNull.Value;
                         ppc["@OpTime"].Value = entity.OpTime;
                         ppc["@RowID"].Value = entity.RowID;
                         i += comStkOut.ExecuteNonQuery();
