@@ -48,8 +48,8 @@ ORDER BY ModifyTime DESC";
                 {
                     db.AddInParameter(cmd, "@MtrCode", DbType.AnsiString, MtrCode);
                 }
-                // The join to the detail table yields one row per order line, so an order with
-                // three lines comes back three times here.
+                // The join to the detail table yields one row per order line, so only the first
+                // row for each POID is kept here.
                 using (var reader = db.ExecuteReader(cmd))
                 {
                     while (reader.Read())
@@ -63,7 +63,10 @@ ORDER BY ModifyTime DESC";
                         obj.PaymentCycle = ReaderHelper.GetValue<int>(reader, "PaymentCycle");
                         obj.Currency = ReaderHelper.GetValue<string>(reader, "Currency");
                         obj.IsAudit = ReaderHelper.GetValue<bool>(reader, "IsAudit");
-                        list.Add(obj);
+                        if(list.Where(p=>p.POID==obj.POID).FirstOrDefault()==null)
+                        {
+                            list.Add(obj);
+                        }
                     }
 
                 }
