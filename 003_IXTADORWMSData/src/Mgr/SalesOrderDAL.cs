@@ -209,13 +209,13 @@ VALUES     (@DetailID,@SOID,@PrdCode,@ReqQty,@OutAmount,@BoxNum,@PalletNum)";
         public bool UpdateDetail(SqlTransaction trans, IList<SalesOrderDetail> list)
         {
             // Upsert by DetailID: an existing line is overwritten, otherwise a new row is inserted
-            // with a fresh server Guid, so the caller's DetailID is dropped for new lines.
+            // under the caller's DetailID.
             string sql = @"IF EXISTS (SELECT 1 FROM BL.SalesOrderDetail WHERE DetailID=@DetailID)
 UPDATE BL.SalesOrderDetail SET SOID=@SOID,PrdCode=@PrdCode,ReqQty=@ReqQty,OutAmount=@OutAmount,BoxNum=@BoxNum,PalletNum=@PalletNum 
 WHERE DetailID=@DetailID
 ELSE
 INSERT INTO BL.SalesOrderDetail(DetailID,SOID,PrdCode,ReqQty,OutAmount,BoxNum,PalletNum) 
-VALUES(NEWID(),@SOID,@PrdCode,@ReqQty,@OutAmount,@BoxNum,@PalletNum)";
+VALUES(@DetailID,@SOID,@PrdCode,@ReqQty,@OutAmount,@BoxNum,@PalletNum)";
             using (SqlCommand cmd = trans.Connection.CreateCommand())
             {
                 cmd.CommandText = sql;
