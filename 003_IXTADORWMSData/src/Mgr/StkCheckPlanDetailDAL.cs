@@ -78,9 +78,9 @@ VALUES     (@RowID,@RecID,@StkInRowID,@IsChecked,@CheckTime,@OutOfPlan,@CheckUse
                     cmd.Parameters.AddWithValue("@IsChecked", x.IsChecked);
                     // AddWithValue infers each type from the value, so a null here is rejected; a
                     // DBNull.Value must be passed for empty columns.
-                    cmd.Parameters.AddWithValue("@CheckTime", x.CheckTime);
+                    cmd.Parameters.AddWithValue("@CheckTime", x.CheckTime == DateTime.MinValue ? (object)DBNull.Value : x.CheckTime);
                     cmd.Parameters.AddWithValue("@OutOfPlan", x.OutOfPlan);
-                    cmd.Parameters.AddWithValue("@CheckUserID", x.CheckUserID);
+                    cmd.Parameters.AddWithValue("@CheckUserID", (object)x.CheckUserID ?? DBNull.Value);
                     n += cmd.ExecuteNonQuery();
                 }
                 return n == list.Count;
