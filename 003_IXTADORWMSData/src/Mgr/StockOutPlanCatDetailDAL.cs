@@ -79,9 +79,9 @@ VALUES     (@RowID,@CatID,@PrdCode,@Qty,@DtRemark);";
                     cm.Parameters.AddWithValue("@CatID", item.CatID);
                     cm.Parameters.AddWithValue("@PrdCode", item.PrdCode);
                     cm.Parameters.AddWithValue("@Qty", item.Qty);
-                    // AddWithValue with a null remark adds a parameter with no value; SQL Server
-                    // then reports the parameter as not supplied rather than storing NULL.
-                    cm.Parameters.AddWithValue("@DtRemark", item.DtRemark);
+                    // AddWithValue with a null remark would add a parameter with no value, so a
+                    // null remark is passed as DBNull and SQL Server stores NULL.
+                    cm.Parameters.AddWithValue("@DtRemark", (object)item.DtRemark ?? DBNull.Value);
 
                     count += cm.ExecuteNonQuery();
                 }
