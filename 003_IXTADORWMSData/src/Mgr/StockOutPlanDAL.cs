@@ -131,10 +131,10 @@ VALUES     (@RecID,@BillNo,@SaleOrderNo,@UserID,@DeliveryDate,@Customer,@Contact
                 cm.Parameters.AddWithValue("@UserID", obj.UserID);
                 cm.Parameters.AddWithValue("@DeliveryDate", obj.DeliveryDate);
                 cm.Parameters.AddWithValue("@Customer", obj.Customer);
-                cm.Parameters.AddWithValue("@Contact", obj.Contact);
-                cm.Parameters.AddWithValue("@PhoneNo", obj.PhoneNo);
-                cm.Parameters.AddWithValue("@Addr", obj.Addr);
-                cm.Parameters.AddWithValue("@PlanRemark", obj.PlanRemark);
+                cm.Parameters.AddWithValue("@Contact", obj.Contact ?? String.Empty);
+                cm.Parameters.AddWithValue("@PhoneNo", obj.PhoneNo ?? String.Empty);
+                cm.Parameters.AddWithValue("@Addr", obj.Addr ?? String.Empty);
+                cm.Parameters.AddWithValue("@PlanRemark", obj.PlanRemark ?? String.Empty);
                 cm.Parameters.AddWithValue("@RecStatus", obj.RecStatus);
 
                 return cm.ExecuteNonQuery() > 0;
@@ -175,14 +175,14 @@ WHERE     (RecID = @RecID);";
                 cm.Transaction = trans;//绑定事务
 
                 cm.Parameters.AddWithValue("@RecID", obj.RecID);
-                cm.Parameters.AddWithValue("@SaleOrderNo", obj.SaleOrderNo);
+                cm.Parameters.AddWithValue("@SaleOrderNo", String.IsNullOrEmpty(obj.SaleOrderNo) ? String.Empty : obj.SaleOrderNo);
                 cm.Parameters.AddWithValue("@UserID", obj.UserID);
                 cm.Parameters.AddWithValue("@DeliveryDate", obj.DeliveryDate);
                 cm.Parameters.AddWithValue("@Customer", obj.Customer);
-                cm.Parameters.AddWithValue("@Contact", obj.Contact);
-                cm.Parameters.AddWithValue("@PhoneNo", obj.PhoneNo);
-                cm.Parameters.AddWithValue("@Addr", obj.Addr);
-                cm.Parameters.AddWithValue("@PlanRemark", obj.PlanRemark);
+                cm.Parameters.AddWithValue("@Contact", obj.Contact ?? String.Empty);
+                cm.Parameters.AddWithValue("@PhoneNo", obj.PhoneNo ?? String.Empty);
+                cm.Parameters.AddWithValue("@Addr", obj.Addr ?? String.Empty);
+                cm.Parameters.AddWithValue("@PlanRemark", obj.PlanRemark ?? String.Empty);
                 // The statement never uses @RecStatus, so a status change must go through
                 // UpdateStatus.
                 cm.Parameters.AddWithValue("@RecStatus", obj.RecStatus);
