@@ -63,7 +63,7 @@ namespace IXTADOR.WMS.Data.Query.FSMtrStock
         {
             List<FSMtrInventoryQuery> list = new List<FSMtrInventoryQuery>();
 
-            string strSql = @"select A.MtrID,B.MtrCode+'-FS' NewMtrCode,A.StkQty from BL.FSMaterialStock as A left join MD.Material as B on A.MtrID=B.MtrID ";
+            string strSql = @"select A.MtrID,B.MtrCode+'-FS' NewMtrCode,A.StkQty,A.UserID from BL.FSMaterialStock as A left join MD.Material as B on A.MtrID=B.MtrID ";
             bool isMtrCdeIn = !string.IsNullOrEmpty(mtrCode);
             bool isUserIn = !string.IsNullOrEmpty(UserID);
             if (isMtrCdeIn)
@@ -97,6 +97,7 @@ namespace IXTADOR.WMS.Data.Query.FSMtrStock
                             mtrInvtQry.StkQty = ReaderHelper.GetValue<decimal>(rdr, "StkQty");
                             mtrInvtQry.NewMtrCode = ReaderHelper.GetValue<string>(rdr, "NewMtrCode");
                             mtrInvtQry.MtrID = ReaderHelper.GetValue<Guid>(rdr, "MtrID");
+                            mtrInvtQry.UserID = ReaderHelper.GetValue<string>(rdr, "UserID");
                             list.Add(mtrInvtQry);
                         }
                     }
