@@ -39,7 +39,7 @@ namespace IXTADOR.WMS.Data.Query.MtrStockIn
             string sql = @"declare @dtFrom datetime,@dtTo datetime;
   set @dtFrom=@dtF;
   set @dtTo=@dtT;
-  select * from MtrPayInfo where OpTime between @dtFrom and @dtTo ";
+  select * from MtrPayInfo where OpTime between @dtFrom and @dtTo {0}";
             bool hasBillNo = !string.IsNullOrEmpty(BillNo);
             sql = string.Format(sql, hasBillNo ? " AND (BillNo = @No)" : string.Empty);
             using (DbCommand cmd = db.GetSqlStringCommand(sql))
