@@ -219,7 +219,7 @@ WHERE     (A.RecID = @recID)";
             List<IXTADOR.WMS.Entity.Query.StockIn.MtrRealTimeStock> result = new List<IXTADOR.WMS.Entity.Query.StockIn.MtrRealTimeStock>();
             string sql = @"SELECT     A.StkID, A.MtrID, A.StkQty,A.UserID,A.UpdateTime,B.MtrName,B.MtrCode,B.MtrSpec
 FROM         BL.MtrRealTimeStock AS A INNER JOIN MD.Material AS B ON A.MtrID=B.MtrID
-WHERE     (A.StkID = @stkID){0}{1}";
+WHERE     (A.UpdateTime BETWEEN @start AND @end){0}{1}";
             bool fillterName = !string.IsNullOrEmpty(mtrName);
             bool fillterUser = !string.IsNullOrEmpty(opUserID);
             // Placeholder {0} takes the name clause and {1} takes the user clause. The argument
