@@ -27,7 +27,7 @@ if not exists(select 1 from StockInventory where PrdCode=@PrdCode)
 insert StockInventory(PrdCode,Qty,BoxQty,Stock) values(@PrdCode,@Qty,@BoxQty,@Stock)
 else if @Qty>=0
 update StockInventory set Qty=Qty+@Qty,BoxQty=BoxQty+@BoxQty where PrdCode=@PrdCode
-else update StockInventory set Qty=Qty+@Qty,BoxQty=BoxQty+@BoxQty where PrdCode=@PrdCode and Qty>-@Qty";
+else update StockInventory set Qty=Qty+@Qty,BoxQty=BoxQty+@BoxQty where PrdCode=@PrdCode and Qty>=-@Qty";
 
             try
             {
