@@ -23,12 +23,18 @@ namespace IXTADOR.WMS.Data
         {
             // The first call for an order and process inserts idxCount itself, so starting from
             // nothing a count of 3 returns 3. The existence check and the write are separate
-            // statements, so two callers running at once can each see no row.
-            string sqlString = @"IF EXISTS (SELECT Idx FROM M2.SettingIndex WHERE OrderNo = @orderNo AND ProcessName = @prsName)
+            // statements in one transaction, and the check holds an update lock until commit, so
+            // two callers running at once are taken one after the other.
+            string sqlString = @"SET XACT_ABORT ON;
+DECLARE @idx INT;
+BEGIN TRAN;
+IF EXISTS (SELECT Idx FROM M2.SettingIndex WITH (UPDLOCK, HOLDLOCK) WHERE OrderNo = @orderNo AND ProcessName = @prsName)
 	UPDATE M2.SettingIndex SET Idx=Idx+@count WHERE OrderNo = @orderNo AND ProcessName = @prsName
 ELSE
 	INSERT INTO M2.SettingIndex(ProcessName, OrderNo, Idx) VALUES(@prsName, @orderNo, @count);
-SELECT Idx FROM M2.SettingIndex WHERE OrderNo = @orderNo AND ProcessName = @prsName;";
+SELECT @idx = Idx FROM M2.SettingIndex WHERE OrderNo = @orderNo AND ProcessName = @prsName;
+COMMIT TRAN;
+SELECT @idx AS Idx WHERE @idx IS NOT NULL;";
             int idx = 0;
             using (DbCommand cmd = db.GetSqlStringCommand(sqlString))
             {
