@@ -70,6 +70,9 @@ namespace UpgradeTool
             catch (IOException iox)
             {
                 Console.WriteLine(iox.Message);
+                Console.WriteLine("Upgrade process failed....");
+                Environment.ExitCode = 1;
+                return;
             }
             Console.WriteLine("Upgrade process succeed....");
             Thread.Sleep(3000);
