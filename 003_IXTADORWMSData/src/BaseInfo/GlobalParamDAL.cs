@@ -261,7 +261,7 @@ END
                     // A RecType of 0 or less is stored as 1, so a setting saved this way never
                     // matches a RecType filter of 0 or less.
                     cmd.Parameters["@RecType"].Value = obj.RecType>0? obj.RecType :1;
-                    cmd.Parameters["@Remark"].Value = obj.Remark;
+                    cmd.Parameters["@Remark"].Value = (object)obj.Remark ?? DBNull.Value;
 
 
                     try

@@ -121,7 +121,7 @@ END
                     cmd.Parameters["@RecType"].Value = obj.RecType;
                     cmd.Parameters["@TemplPath"].Value = obj.TemplPath;
                     cmd.Parameters["@UserId"].Value = obj.UserId;
-                    cmd.Parameters["@Remark"].Value = obj.Remark;
+                    cmd.Parameters["@Remark"].Value = (object)obj.Remark ?? DBNull.Value;
                     // A null image is sent as DBNull, so a null ImageData on update clears any
                     // stored image.
                     if (obj.ImageData != null)
