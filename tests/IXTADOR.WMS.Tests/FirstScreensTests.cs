@@ -250,6 +250,15 @@ namespace IXTADOR.WMS.Tests
             Set(screen, "txtPrdCode", prd);
             Click(screen, "btnQuery_Click");
             Assert.Equal(new object[] { customer.SName }, Column(screen, "SName"));
+            Set(screen, "txtSName", "另一客户");
+            using (var dialogs = new Dialogs())
+            {
+                Click(screen, "btnQuery_Click");
+                Assert.Equal(new[] { "没有查询到数据" }, dialogs.Messages);
+            }
+            Assert.Empty(Column(screen, "SName"));
+            Set(screen, "txtSName", customer.SName);
+            Click(screen, "btnQuery_Click");
             Assert.Equal("Y", Column(screen, "RecStatusStr").Single());
 
             using (new Dialogs())

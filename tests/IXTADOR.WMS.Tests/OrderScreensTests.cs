@@ -424,19 +424,25 @@ namespace IXTADOR.WMS.Tests
         {
             string month = new Random().Next(2100, 2900) + "08";
             Supplier s = NewSupplier();
-            PrdStdInfo covered = NewProduct(2), partly = NewProduct(2), unaudited = NewProduct(2);
-            Material m = NewMaterial(s);
+            PrdStdInfo covered = NewProduct(2), partly = NewProduct(2), unaudited = NewProduct(2), reground = NewProduct(2);
+            Material m = NewMaterial(s), m2 = NewMaterial(s);
             foreach (PrdStdInfo p in new[] { covered, partly, unaudited })
             {
                 NewBom(p.PrdCode, m, 50, true);
             }
+            NewBom(reground.PrdCode, m2, 50, true);
             Exec("INSERT INTO StockInventory(PrdCode, Qty) VALUES (@p, 200)", "@p", covered.PrdCode);
             Exec("INSERT INTO StockInventory(PrdCode, Qty) VALUES (@p, 30)", "@p", partly.PrdCode);
             Exec("INSERT INTO BL.MtrRealTimeStock(MtrID, StkQty) VALUES (@m, 100)", "@m", m.MtrID);
+            Exec("INSERT INTO BL.MtrRealTimeStock(MtrID, StkQty) VALUES (@m, 100)", "@m", m2.MtrID);
+            Exec("INSERT INTO BL.FSMaterialStock(MtrID, StkQty) VALUES (@m, 500)", "@m", m2.MtrID);
             NewFocus(covered, 100, month);
             SalesFocus sf = NewFocus(partly, 100, month);
             NewFocus(unaudited, 100, month, false);
+            NewFocus(reground, 100, month);
             List<MtrRequirementDetail> lines = null;
+            MtrStockInventory left = null;
+            bool again = false;
             using (var dlg = new Dialogs())
             {
                 var frm = Open<FrmSalesFocusMgr>("tsmiSalesFocusMgr_Click_1");
@@ -446,12 +452,19 @@ namespace IXTADOR.WMS.Tests
                     Click(f, "btnQuery_Click");
                     Click(f, "btnCal_Click");
                     lines = F<BindingSource>(f, "bsMtrReq").List.Cast<MtrRequirementDetail>().ToList();
+                    left = F<BindingSource>(f, "bsMtrStock").List.Cast<MtrStockInventory>().Single(x => x.MtrID == m2.MtrID);
+                    Click(f, "btnQuery_Click");
+                    again = F<Button>(f, "btnCal").Enabled;
                     f.Close();
                 });
                 Click(frm, "btnMRP_Click");
             }
             // 200 in stock covers 100; 30 leaves 70 pieces × 2 kg loss weight = 140 kg against 100 kg of stock
             Assert.Equal(new object[] { sf.BillNo, partly.PrdCode, m.MtrCode, 40m }, lines.Select(d => new object[] { d.FCBillNo, d.PrdCode, d.MtrCode, d.ReqQty }).Single());
+            // 100 pieces × 2 kg = 200 kg come out of the 500 kg of reground stock alone
+            Assert.Equal(new object[] { 100m, 300m }, new object[] { left.StkQty, left.FSMtrStkQty });
+            // a new query can be calculated again
+            Assert.True(again);
         }
 
         [Fact]
@@ -480,6 +493,9 @@ namespace IXTADOR.WMS.Tests
                 Click(frm, "btnEdit_Click");
                 Assert.Equal(1, lines);
                 Assert.Equal(30m, new SalesFocusDAL().GetDetail(string.Empty, sf.SFID).Single().FocusQty);
+                // and keeps its number and month
+                SalesFocus saved = Rows<SalesFocus>(frm).Single();
+                Assert.Equal(new[] { sf.BillNo, sf.FocusDate }, new[] { saved.BillNo, saved.FocusDate });
 
                 Click(frm, "btnDelete_Click");
                 Assert.Empty(Rows<SalesFocus>(frm));
@@ -622,6 +638,13 @@ namespace IXTADOR.WMS.Tests
                 // 250 at 2 = 500; 24 a box gives 11 boxes; 4 boxes a pallet gives 3 pallets
                 SalesOrderDetail d = Rows<SalesOrderDetail>(frm, "bsDetail").Single();
                 Assert.Equal(new object[] { p.PrdCode, 250m, 500m, 11m, 3m, 1000m }, new object[] { d.PrdCode, d.ReqQty, d.OutAmount, d.BoxNum, d.PalletNum, d.FocusQty });
+
+                // saving the order again keeps its number
+                string sono = Rows<SalesOrder>(frm).Single().SONO;
+                On<FrmSalesOrderInfo>(dlg, f => Click(f, "btnOK_Click"));
+                Click(frm, "btnEdit_Click");
+                Click(frm, "btnQuery_Click");
+                Assert.Equal(sono, Rows<SalesOrder>(frm).Single().SONO);
 
                 Click(frm, "btnAudit_Click");
                 Assert.True(Rows<SalesOrder>(frm).Single().IsAudit);
