@@ -25,7 +25,7 @@ namespace IXTADOR.WMS.Common
             string boundary = "----------" + DateTime.Now.Ticks.ToString("x");
             // Written after the file data. The leading CRLF ends the file part before the boundary
             // line.
-            byte[] beginboundary = Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
+            byte[] endboundary = Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
 
             StringBuilder sbHeader = new StringBuilder();
             sbHeader.Append("--");
@@ -61,7 +61,7 @@ namespace IXTADOR.WMS.Common
             {
                 // For example, 150 header bytes, a 10,000-byte file and a 40-byte trailer give
                 // 10,190.
-                long contentlength = headerbytes.Length + fileStream.Length + beginboundary.Length;
+                long contentlength = headerbytes.Length + fileStream.Length + endboundary.Length;
 
                 webrequest.ContentLength = contentlength;
 
@@ -79,7 +79,7 @@ namespace IXTADOR.WMS.Common
                         requestStream.Write(buffer, 0, bytesRead);
                     }
 
-                    requestStream.Write(beginboundary, 0, beginboundary.Length);
+                    requestStream.Write(endboundary, 0, endboundary.Length);
                 }
             }
 
