@@ -24,9 +24,9 @@ namespace IXTADOR.WMS.Common
             {
                 // Class ID passed to CreateInstance. If it is not registered on this machine,
                 // CreateInstance throws.
-                Guid btFormatGuid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");  
+                Guid btAppClsid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");  
 
-                btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btFormatGuid));
+                btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btAppClsid));
                 btFormat = btApp.Formats.Open(btwFileName, false, string.Empty);
 
                 //设置打印数据
@@ -86,9 +86,9 @@ namespace IXTADOR.WMS.Common
             Format btFormat = null;
             try
             {
-                Guid btFormatGuid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");
+                Guid btAppClsid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");
 
-                btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btFormatGuid));
+                btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btAppClsid));
                 btFormat = btApp.Formats.Open(btwFileName, false, string.Empty);
 
                 // One print job per inner list on the same open format. A field that a later list
@@ -152,9 +152,9 @@ namespace IXTADOR.WMS.Common
             Format btFormat = null;
             try
             {
-                Guid btFormatGuid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");
+                Guid btAppClsid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");
 
-                btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btFormatGuid));
+                btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btAppClsid));
                 btFormat = btApp.Formats.Open(btwFileName, false, string.Empty);
 
                 //设置打印数据

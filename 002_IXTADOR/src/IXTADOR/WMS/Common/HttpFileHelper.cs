@@ -15,9 +15,8 @@ namespace IXTADOR.WMS.Common
         /// <returns></returns>
         public static string UploadFile(string fileName, string url)
         {
-            // "file" is the form field name the server reads the upload from; it is not the
-            // returned value.
-            string ret = "file";
+            // The form field name the server reads the upload from.
+            string fileFieldName = "file";
             Uri address = new Uri(url);
 
             // The boundary is the tick count in hex after ten dashes. It must not occur inside the
@@ -32,7 +31,7 @@ namespace IXTADOR.WMS.Common
             sbHeader.Append(boundary);
             sbHeader.Append("\r\n");
             sbHeader.Append("Content-Disposition: form-data; name=\"");
-            sbHeader.Append(ret);
+            sbHeader.Append(fileFieldName);
             sbHeader.Append("\"; filename=\"");
             // Only the bare file name is sent, never the local directory path.
             sbHeader.Append(Path.GetFileName(fileName));
@@ -122,11 +121,11 @@ namespace IXTADOR.WMS.Common
                         // Copies in 8 KB chunks until Read returns 0, so the whole response is
                         // never held in memory.
                         byte[] by = new byte[8192];
-                        int osize = st.Read(by, 0, (int)by.Length);
+                        int osize = st.Read(by, 0, by.Length);
                         while (osize > 0)
                         {
                             so.Write(by, 0, osize);
-                            osize = st.Read(by, 0, (int)by.Length);
+                            osize = st.Read(by, 0, by.Length);
                         }
                         so.Close();
                         st.Close();
