@@ -185,15 +185,15 @@ namespace IXTADOR.WMS.Data
         /// The parameter value is compared with OrderID. Guid.Empty adds no filter and returns
         /// every record.
         /// </summary>
-        public IList<FlowCardPrintRec> Get(Guid vRecID)
+        public IList<FlowCardPrintRec> Get(Guid vOrderID)
         {
             string sql = "SELECT   RecID, OrderID, FlowCardNo, Qty, PrintUserID, PrintTime, BizDate";
             sql += " FROM M2.FlowCardPrintRec";
             sql += " WHERE 1=1";
 
             // Only the seven base columns are filled. The task fields stay at their defaults.
-            IList<FlowCardPrintRec> 报废记录List = new List<FlowCardPrintRec>();
-            bool searchByLot = vRecID != Guid.Empty;
+            IList<FlowCardPrintRec> resultList = new List<FlowCardPrintRec>();
+            bool searchByLot = vOrderID != Guid.Empty;
             if (searchByLot)
             {
                 sql += " AND (OrderID = @OrderID)";
@@ -202,7 +202,7 @@ namespace IXTADOR.WMS.Data
             {
                 if (searchByLot)
                 {
-                    db.AddInParameter(cmd, "@OrderID", DbType.Guid, vRecID);
+                    db.AddInParameter(cmd, "@OrderID", DbType.Guid, vOrderID);
                 }
                 try
                 {
@@ -218,7 +218,7 @@ namespace IXTADOR.WMS.Data
                             o.PrintUserID = ReaderHelper.GetValue<string>(reader, "PrintUserID");
                             o.PrintTime = ReaderHelper.GetValue<DateTime>(reader, "PrintTime");
                             o.BizDate = ReaderHelper.GetValue<DateTime>(reader, "BizDate");
-                            报废记录List.Add(o);
+                            resultList.Add(o);
                         }
                     }
                 }
@@ -227,7 +227,7 @@ namespace IXTADOR.WMS.Data
                     throw;
                 }
             }
-            return 报废记录List;
+            return resultList;
         }
         public bool IsExistByGuid(Guid vRecID)
         {

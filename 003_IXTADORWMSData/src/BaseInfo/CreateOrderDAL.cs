@@ -283,7 +283,7 @@ namespace IXTADOR.WMS.Data.BaseInfo
         /// when AUSME is null or empty. Returns the literal "NO" when the material does not exist,
         /// so callers must test for that value rather than for an empty string.
         /// </summary>
-        public string GetUnit(string ProductType)
+        public string GetUnit(string MtrCode)
         {
             string unit = "";
             // TOP 1 without ORDER BY picks an arbitrary row if a code appears more than once.
@@ -292,7 +292,7 @@ namespace IXTADOR.WMS.Data.BaseInfo
             {
                 using (System.Data.Common.DbCommand cmd = base.db.GetSqlStringCommand(sql))
                 {
-                    base.db.AddInParameter(cmd, "@MtrCode", DbType.String, ProductType);
+                    base.db.AddInParameter(cmd, "@MtrCode", DbType.String, MtrCode);
                     using (IDataReader reader = base.db.ExecuteReader(cmd))
                     {
                         if (reader.Read())

@@ -68,15 +68,13 @@ namespace IXTADOR.WMS.Data.BaseInfo
             {
                 sql += " AND ModelCode=@modelCode ";
             }
-            // Despite its name this flag controls the KELVIN filter.
-            bool isSearPKGTYPE = KELVIN != string.Empty;
-            if (isSearPKGTYPE)
+            bool isSearKELVIN = KELVIN != string.Empty;
+            if (isSearKELVIN)
             {
                 sql += " AND KELVIN=@KELVIN ";
             }
-            // Despite its name this flag controls the PKGTYPE filter.
-            bool isSearchSubPGKTYPE = PKGTYPE != string.Empty;
-            if (isSearchSubPGKTYPE)
+            bool isSearPKGTYPE = PKGTYPE != string.Empty;
+            if (isSearPKGTYPE)
             {
                 sql += " AND PKGTYPE=@PKGTYPE ";
             }
@@ -91,11 +89,11 @@ namespace IXTADOR.WMS.Data.BaseInfo
                     {
                         db.AddInParameter(cmd, "@modelCode", System.Data.DbType.String, modelCode);
                     }
-                    if (isSearPKGTYPE)
+                    if (isSearKELVIN)
                     {
                         db.AddInParameter(cmd, "@KELVIN", System.Data.DbType.String, KELVIN);
                     }
-                    if (isSearchSubPGKTYPE)
+                    if (isSearPKGTYPE)
                     {
                         db.AddInParameter(cmd, "@PKGTYPE", System.Data.DbType.String, PKGTYPE);
                     }

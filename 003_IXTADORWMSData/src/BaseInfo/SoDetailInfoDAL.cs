@@ -138,23 +138,22 @@ namespace IXTADOR.WMS.Data.BaseInfo
         /// <summary>
         /// 从物料表中查询物料名称方法
         /// </summary>
-        /// <param name="ProductType">根据物料类型查询对应的数据</param>
+        /// <param name="MtrCode">根据物料号查询对应的数据</param>
         /// <returns>返回的集合</returns>
-        public IList<SoDetail> GetProductName(string ProductType)
+        public IList<SoDetail> GetProductName(string MtrCode)
         {
             //定义一个返回值类型的集合
             IList<SoDetail> retList = new List<SoDetail>();
             //SQL语句，根据物料号查物料名称
             string strSql = @"SELECT MtrCode,MtrName FROM UT_MaterialData where MtrCode = @MtrCode";
-            // The parameter is named ProductType yet is compared against the material code. The
-            // result holds one entry per matching row, with only ProductName filled in.
+            // The result holds one entry per matching row, with only ProductName filled in.
             try
             {
                 //增加参数和打开文档
                 using (DbCommand cmd = db.GetSqlStringCommand(strSql))
                 {
                     //增加参数
-                    db.AddInParameter(cmd, "@MtrCode", System.Data.DbType.String, ProductType);
+                    db.AddInParameter(cmd, "@MtrCode", System.Data.DbType.String, MtrCode);
                     //执行当前读取语句
                     using (IDataReader reader = db.ExecuteReader(cmd))
                     {

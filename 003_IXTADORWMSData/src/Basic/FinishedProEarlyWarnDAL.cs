@@ -9,7 +9,7 @@ namespace IXTADOR.WMS.Data.Basic
 {
     public class FinishedProEarlyWarnDAL : BaseDAL
     {
-        public IList<FinishedProEarlyWarn> Get(string Werks, string MtrCode)
+        public IList<FinishedProEarlyWarn> Get(string Werks, string ProductType)
         {
             IList<FinishedProEarlyWarn> lst = new List<FinishedProEarlyWarn>();
             // Rows come back only for settings whose UserId matches a T_User row, because of the
@@ -24,8 +24,7 @@ namespace IXTADOR.WMS.Data.Basic
             {
                 sql += " and a.Werks=@Werks";
             }
-            // MtrCode is matched against the ProductType column, not a material code column.
-            bool result2 = !string.IsNullOrEmpty(MtrCode);
+            bool result2 = !string.IsNullOrEmpty(ProductType);
             if (result2)
             {
                 sql += " and a.ProductType=@ProductType";
@@ -40,7 +39,7 @@ namespace IXTADOR.WMS.Data.Basic
                     }
                     if (result2)
                     {
-                        db.AddInParameter(dbCommand, "@ProductType", DbType.String, MtrCode);
+                        db.AddInParameter(dbCommand, "@ProductType", DbType.String, ProductType);
                     }
                     // The reader is disposed before returning, so the connection is released even
                     // if mapping a row throws.

@@ -305,9 +305,9 @@ namespace IXTADOR.WMS.Data.Basic
         /// 获取所有计划
         /// </summary>
         /// <param name="PlanUserID"></param>
-        /// <param name="EndTime"></param>
+        /// <param name="StartTime"></param>
         /// <returns></returns>
-        public IList<OrderScheduleRec> GetDate(string PlanUserID,DateTime EndTime)
+        public IList<OrderScheduleRec> GetDate(string PlanUserID,DateTime StartTime)
         {
             IList<OrderScheduleRec> result = new List<OrderScheduleRec>();
             // The result lists this planner's rows planned on or after the given day, with
@@ -319,9 +319,9 @@ namespace IXTADOR.WMS.Data.Basic
                 using (DbCommand cmd = db.GetSqlStringCommand(sql))
                 {
                     db.AddInParameter(cmd, "@PlanUserID", DbType.String, PlanUserID);
-                    // Only the date part of EndTime is used, so the filter starts at midnight. For
+                    // Only the date part of StartTime is used, so the filter starts at midnight. For
                     // example, 2024-03-05 14:30 becomes 2024-03-05 00:00.
-                    db.AddInParameter(cmd, "@PlanTime", DbType.DateTime, EndTime.Date);
+                    db.AddInParameter(cmd, "@PlanTime", DbType.DateTime, StartTime.Date);
                     using (IDataReader reader = db.ExecuteReader(cmd))
                     {
                         while (reader.Read())

@@ -22,13 +22,13 @@ BL.WarningNoticeDetail AS B ON A.WarnID=B.WarnID
 WHERE     (1 = 1){0}
 ORDER BY ModifyTime DESC";
             //------加载方式的条件
-            bool b_BillNo = !string.IsNullOrEmpty(UserID);
-            sql = string.Format(sql, (b_BillNo ? " and  A.UserID=@UserID" : string.Empty)
+            bool b_UserID = !string.IsNullOrEmpty(UserID);
+            sql = string.Format(sql, (b_UserID ? " and  A.UserID=@UserID" : string.Empty)
 
                 );
             using (DbCommand cmd = db.GetSqlStringCommand(sql))
             {
-                if (b_BillNo)
+                if (b_UserID)
                 {
                     db.AddInParameter(cmd, "@UserID", DbType.AnsiString, UserID);
                 }
@@ -59,21 +59,21 @@ FROM     BL.WarningNoticeDetail AS A  INNER JOIN
 BL.WarningNotice AS B ON B.WarnID = A.WarnID
 WHERE     (1 = 1){0}{1}";
             //------加载方式的条件
-            bool b_BillNo = !string.IsNullOrEmpty(UserID);
+            bool b_UserID = !string.IsNullOrEmpty(UserID);
             // Guid.Empty means no notice filter.
-            bool b_FocusDate = !WarnID.Equals(default(Guid));
+            bool b_WarnID = !WarnID.Equals(default(Guid));
             // UserID is left unqualified here; it resolves to whichever joined table carries that
             // column.
-            sql = string.Format(sql, (b_BillNo ? " and  UserID=@UserID" : string.Empty), (b_FocusDate ? " and A.WarnID=@WarnID" : string.Empty)
+            sql = string.Format(sql, (b_UserID ? " and  UserID=@UserID" : string.Empty), (b_WarnID ? " and A.WarnID=@WarnID" : string.Empty)
 
                 );
             using (DbCommand cmd = db.GetSqlStringCommand(sql))
             {
-                if (b_BillNo)
+                if (b_UserID)
                 {
                     db.AddInParameter(cmd, "@UserID", DbType.AnsiString, UserID);
                 }
-                if (b_FocusDate)
+                if (b_WarnID)
                 {
                     db.AddInParameter(cmd, "@WarnID", DbType.Guid, WarnID);
                 }

@@ -101,13 +101,13 @@ namespace IXTADOR.WMS.Data.Query.MtrStockIn
   set @dtTo=@dtT;
   select * from MtrPayInfo where OpTime between @dtFrom and @dtTo {0}";
             // An empty or null SName lists all payees in the range. Otherwise the match is exact.
-            bool hasBillNo = !string.IsNullOrEmpty(SName);
-            sql = string.Format(sql, hasBillNo ? " AND (SName = @SName)" : string.Empty);
+            bool hasSName = !string.IsNullOrEmpty(SName);
+            sql = string.Format(sql, hasSName ? " AND (SName = @SName)" : string.Empty);
             using (DbCommand cmd = db.GetSqlStringCommand(sql))
             {
                 db.AddInParameter(cmd, "@dtF", DbType.DateTime, from);
                 db.AddInParameter(cmd, "@dtT", DbType.DateTime, to);
-                if (hasBillNo)
+                if (hasSName)
                 {
                     db.AddInParameter(cmd, "@SName", DbType.String, SName);
                 }
