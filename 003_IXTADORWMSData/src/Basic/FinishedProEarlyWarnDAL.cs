@@ -43,7 +43,7 @@ namespace IXTADOR.WMS.Data.Basic
                     }
                     // The reader is disposed before returning, so the connection is released even
                     // if mapping a row throws.
-                    using (IDataReader dataReader = (IDataReader)db.ExecuteReader(dbCommand))
+                    using (IDataReader dataReader = db.ExecuteReader(dbCommand))
                     {
                         while (dataReader.Read())
                         {
@@ -166,7 +166,7 @@ namespace IXTADOR.WMS.Data.Basic
                 {
                     db.AddInParameter(dbCommand, "@FactoryCode", DbType.String, Werks);
                     db.AddInParameter(dbCommand, "@ProductType", DbType.String, ProductType);
-                    using (IDataReader dataReader = (IDataReader)db.ExecuteReader(dbCommand))
+                    using (IDataReader dataReader = db.ExecuteReader(dbCommand))
                     {
                         // Returns an empty string when no task row matches, never null.
                         if (dataReader.Read())

@@ -54,7 +54,7 @@ namespace IXTADOR.WMS.Data.Basic
                     {
                         db.AddInParameter(dbCommand, "@ProductType", DbType.String, ProductType);
                     }
-                    using (IDataReader dataReader = (IDataReader)db.ExecuteReader(dbCommand))
+                    using (IDataReader dataReader = db.ExecuteReader(dbCommand))
                     {
                         while (dataReader.Read())
                         {

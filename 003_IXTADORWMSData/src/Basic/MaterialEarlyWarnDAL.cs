@@ -42,7 +42,7 @@ namespace IXTADOR.WMS.Data.Basic
                     {
                         db.AddInParameter(dbCommand, "@MtrCode", DbType.String, MtrCode);
                     }
-                    using (IDataReader dataReader = (IDataReader)db.ExecuteReader(dbCommand))
+                    using (IDataReader dataReader = db.ExecuteReader(dbCommand))
                     {
                         while (dataReader.Read())
                         {
@@ -101,7 +101,7 @@ namespace IXTADOR.WMS.Data.Basic
                     {
                         db.AddInParameter(dbCommand, "@MtrCode", DbType.String, MtrCode);
                     }
-                    using (IDataReader dataReader = (IDataReader)db.ExecuteReader(dbCommand))
+                    using (IDataReader dataReader = db.ExecuteReader(dbCommand))
                     {
                         while (dataReader.Read())
                         {
@@ -320,7 +320,7 @@ namespace IXTADOR.WMS.Data.Basic
                     {
                         db.AddInParameter(dbCommand, "@MtrCode", DbType.String, MtrCode);
                     }
-                    using (IDataReader dataReader = (IDataReader)db.ExecuteReader(dbCommand))
+                    using (IDataReader dataReader = db.ExecuteReader(dbCommand))
                     {
                         while (dataReader.Read())
                         {
@@ -360,7 +360,7 @@ namespace IXTADOR.WMS.Data.Basic
                 {
                     db.AddInParameter(dbCommand, "@Werks", DbType.String, Werks);
                     db.AddInParameter(dbCommand, "@MtrCode", DbType.String, MtrCode);
-                    using (IDataReader dataReader = (IDataReader)db.ExecuteReader(dbCommand))
+                    using (IDataReader dataReader = db.ExecuteReader(dbCommand))
                     {
                         // Returns an empty string when the material is not in UT_MaterialData.
                         if (dataReader.Read())

@@ -112,7 +112,7 @@ namespace IXTADOR.WMS.Data.Basic
                     {
                         db.AddInParameter(dbCommand, "@StockChkNo", DbType.String, StockChkNo);
                     }
-                    using (IDataReader dataReader = (IDataReader)db.ExecuteReader(dbCommand))
+                    using (IDataReader dataReader = db.ExecuteReader(dbCommand))
                     {
                         while (dataReader.Read())
                         {
@@ -147,7 +147,7 @@ namespace IXTADOR.WMS.Data.Basic
                     // The parameter name has no @ prefix, unlike the others. The SQL still uses
                     // @ChkRowID.
                     db.AddInParameter(dbCommand, "ChkRowID", DbType.Guid, ChkRowID);
-                    using (IDataReader dataReader = (IDataReader)db.ExecuteReader(dbCommand))
+                    using (IDataReader dataReader = db.ExecuteReader(dbCommand))
                     {
                         while (dataReader.Read())
                         {

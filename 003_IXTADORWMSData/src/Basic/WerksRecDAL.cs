@@ -18,7 +18,7 @@ namespace IXTADOR.WMS.Data.Basic
             {
                 using (DbCommand dbCommand = db.GetSqlStringCommand(sql))
                 {
-                    using (IDataReader dataReader = (IDataReader)db.ExecuteReader(dbCommand))
+                    using (IDataReader dataReader = db.ExecuteReader(dbCommand))
                     {
                         while (dataReader.Read())
                         {
