@@ -210,8 +210,7 @@ namespace IXTADOR.WMS.App
         private static ConcurrentBag<AppMultiLanguageWrapper> GetLanguageWrapper()
         {
             string _str_text = System.IO.File.ReadAllText(Application.StartupPath + "\\Lang.json", System.Text.Encoding.UTF8);
-            var _wrapper_lst = JsonConvert.DeserializeObject<ConcurrentBag<AppMultiLanguageWrapper>>(_str_text);
-            return _wrapper_lst;
+            return JsonConvert.DeserializeObject<ConcurrentBag<AppMultiLanguageWrapper>>(_str_text);
         }
 
         /// <summary>

@@ -18,8 +18,7 @@ namespace IXTADOR.WMS.App
             //admin 拥有所有权限
             if (Program.CurrentLoginUser.UserID == "admin") return true;
 
-            string resource_no = resourceNo;
-            bool chkRight = Program.CurrentLoginUser.AccessRightSet.Where(p => p.ResourceNo == resource_no).Count() > 0;
+            bool chkRight = Program.CurrentLoginUser.AccessRightSet.Where(p => p.ResourceNo == resourceNo).Count() > 0;
             if (chkRight == false)
             {
                 _MsgBox.ShowWarning("你当前无权限进行此操作！");
@@ -27,10 +26,10 @@ namespace IXTADOR.WMS.App
                 {
                     // Reuses chkRight as the out flag for whether the resource is defined, so a
                     // found definition still ends with false.
-                    Resource r_temp = new ResourceDAL().GetByResourceNo(resource_no, out chkRight);
+                    Resource r_temp = new ResourceDAL().GetByResourceNo(resourceNo, out chkRight);
                     if (chkRight == false)
                     {
-                        _MsgBox.ShowError("资源表中缺少" + resource_no + "的资源定义");
+                        _MsgBox.ShowError("资源表中缺少" + resourceNo + "的资源定义");
                         return false;
                     }
                 }

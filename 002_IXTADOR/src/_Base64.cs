@@ -16,8 +16,7 @@ public static class _Base64
     {
         // A null inStr throws here.
         byte[] bs = ecd.GetBytes(inStr);
-        string outStr = Convert.ToBase64String(bs);
-        return outStr;
+        return Convert.ToBase64String(bs);
     }
 
     /// <summary>

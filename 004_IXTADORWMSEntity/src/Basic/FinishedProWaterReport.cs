@@ -73,8 +73,7 @@ namespace IXTADOR.WMS.Entity.Basic
                 // culture format; it has the same effect as .Date.
                 DateTime myToDate = Convert.ToDateTime(DateTime.Now.ToShortDateString());
                 DateTime mySluggishDate = Convert.ToDateTime(this.SluggishData.ToShortDateString());
-                TimeSpan myTime = mySluggishDate.Subtract(myToDate);
-                return myTime.Days;
+                return mySluggishDate.Subtract(myToDate).Days;
             }
         }
         /// <summary>

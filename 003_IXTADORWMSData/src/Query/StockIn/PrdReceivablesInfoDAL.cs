@@ -290,9 +290,7 @@ OpReceivablesTime=@OpReceivablesTime  WHERE RowID = @id and isnull(ListStatus,0)
             }
 
             //从后台多语言提示信息表查询相应的语言字符串
-            var txt = LangConvertHelper.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "ListStatus" + status.ToString(), str);
-
-            return txt;
+            return LangConvertHelper.GetDisplayTxtFromAppMultiLangList(catCode, lngCode, "ListStatus" + status.ToString(), str);
         }
     }
 }

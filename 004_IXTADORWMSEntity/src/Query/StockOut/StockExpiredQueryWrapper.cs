@@ -33,8 +33,7 @@ namespace IXTADOR.WMS.Entity.Query.StockOut
             get
             {
                 // Local clock, read on every access, so two reads give different values.
-                var nowTime = DateTime.Now;
-                return nowTime.Subtract(ConfirmTime.AddDays(StkExpiredDay)).TotalDays;
+                return DateTime.Now.Subtract(ConfirmTime.AddDays(StkExpiredDay)).TotalDays;
             }
         }
     }

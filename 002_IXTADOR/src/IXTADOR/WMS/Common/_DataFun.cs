@@ -76,8 +76,7 @@ namespace IXTADOR.WMS.Common
                 // The bytes are never converted between charsets. They are only reinterpreted, so
                 // characters that srcEncoding cannot represent become '?' before decoding.
                 byte[] sourceEncodeByte = srcEncodingObj.GetBytes(aStringNeedToBeConverted);
-                string tempStr = destEncodingObj.GetString(sourceEncodeByte);
-                return tempStr;
+                return destEncodingObj.GetString(sourceEncodeByte);
             }
 
             /// <summary>
