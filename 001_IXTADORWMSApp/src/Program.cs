@@ -61,7 +61,7 @@ namespace IXTADOR.WMS.App
             string vsCurExeFile = Application.ExecutablePath;
             // If an upgrade is pending, this copy hands over to UpgradeToolEx and exits without
             // showing the login.
-            if (_Upgrade.Upgrade(vsCurExeFile, 1, out var vNewResId))
+            if (_Upgrade.Upgrade(vsCurExeFile, Entity.Version.GlobalConst.client_type_lite, out var vNewResId))
             {
                 // The mutex is released before the upgrade tool starts so that the restarted copy
                 // can acquire it.

@@ -138,7 +138,7 @@ WHERE   (ParamName = @ParamName)";
                             // Callers can tell "not found" from a database error by checking
                             // Data["IsExist"], which only this branch sets.
                             outEx = new Exception("获取参数不存在");
-                            outEx.Data.Add("IsExist", false);
+                            outEx.Data.Add(GlobalParam.RecIsExist, false);
                         }
                     }
                 }
@@ -260,7 +260,7 @@ END
                     cmd.Parameters["@UserId"].Value = obj.UserId ;
                     // A RecType of 0 or less is stored as 1, so a setting saved this way never
                     // matches a RecType filter of 0 or less.
-                    cmd.Parameters["@RecType"].Value = obj.RecType>0? obj.RecType :1;
+                    cmd.Parameters["@RecType"].Value = obj.RecType>0? obj.RecType :GlobalParam.tString;
                     cmd.Parameters["@Remark"].Value = (object)obj.Remark ?? DBNull.Value;
 
 

@@ -33,11 +33,11 @@ namespace IXTADOR.WMS.Entity.Basic
                 // 1 to 3 have labels; any other value reads as an undefined label.
                 switch (RecType)
                 {
-                    case 1:
+                    case LblTemplStd.cTemplJP:
                         return "卷盘标签";
-                    case 2:
+                    case LblTemplStd.cTemplBag:
                         return "包装袋标签";
-                    case 3:
+                    case LblTemplStd.cTempBox:
                         return "包装箱标签";
                     // Covers 0 and every unknown value.
                     default :
