@@ -176,8 +176,7 @@ namespace IXTADOR.WMS.App
             var vSqlEx = ex as SqlException;
             if (vSqlEx != null)
             {
-                _MsgBox.ShowError(string.Format(
-                    "{0}\n可能原因：\n1) 网络故障；\n2) 数据库服务器故障；\n3) 程序异常。\n请重试或请求管理员协助！\n调试信息：\n{1}\n\n异常堆栈：\n{2}",
+                _MsgBox.ShowError(string.Format(GlobleVar.sql_error_tips_tp,
                     errorContent, vSqlEx.Message, vSqlEx.ToString()));
             }
             else
@@ -194,8 +193,7 @@ namespace IXTADOR.WMS.App
             var vSqlEx = ex as SqlException;
             if (vSqlEx != null)
             {
-                return string.Format(
-                    "{0}\n可能原因：\n1) 网络故障；\n2) 数据库服务器故障；\n3) 程序异常。\n请重试或请求管理员协助！\n调试信息：\n{1}\n\n异常堆栈：\n{2}",
+                return string.Format(GlobleVar.sql_error_tips_tp,
                     errorContent, vSqlEx.Message, vSqlEx.ToString());
             }
             return ex.Message;
