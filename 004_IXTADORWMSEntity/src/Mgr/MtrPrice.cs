@@ -71,7 +71,7 @@ namespace IXTADOR.WMS.Entity.Mgr
         /// <summary>
         /// 反审核时间
         /// </summary>
-        public bool UnAuditTime { get; set; }
+        public DateTime UnAuditTime { get; set; }
         /// <summary>
         /// 审核状态转换
         /// </summary>
