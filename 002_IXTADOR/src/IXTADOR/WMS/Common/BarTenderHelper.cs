@@ -26,6 +26,10 @@ namespace IXTADOR.WMS.Common
                 // CreateInstance throws.
                 Guid btAppClsid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");  
 
+                // Mono has no COM, and creating a COM object there aborts the whole process, so the
+                // print fails with an error instead.
+                if (Type.GetType("Mono.Runtime") != null)
+                    throw new PlatformNotSupportedException("COM (BarTender) is not available under Mono");
                 btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btAppClsid));
                 btFormat = btApp.Formats.Open(btwFileName, false, string.Empty);
 
@@ -88,6 +92,10 @@ namespace IXTADOR.WMS.Common
             {
                 Guid btAppClsid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");
 
+                // Mono has no COM, and creating a COM object there aborts the whole process, so the
+                // print fails with an error instead.
+                if (Type.GetType("Mono.Runtime") != null)
+                    throw new PlatformNotSupportedException("COM (BarTender) is not available under Mono");
                 btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btAppClsid));
                 btFormat = btApp.Formats.Open(btwFileName, false, string.Empty);
 
@@ -154,6 +162,10 @@ namespace IXTADOR.WMS.Common
             {
                 Guid btAppClsid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");
 
+                // Mono has no COM, and creating a COM object there aborts the whole process, so the
+                // print fails with an error instead.
+                if (Type.GetType("Mono.Runtime") != null)
+                    throw new PlatformNotSupportedException("COM (BarTender) is not available under Mono");
                 btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btAppClsid));
                 btFormat = btApp.Formats.Open(btwFileName, false, string.Empty);
 
