@@ -262,6 +262,12 @@ namespace IXTADOR.WMS.Tests
             DocInfo doc = Rows<DocInfo>(frm).Single();
             Assert.Equal(Path.GetFileName(file), doc.FileName);
             Assert.Equal("SOP", doc.DocName);
+            bool active = doc.RecStatus;
+            using (new Dialogs())
+            {
+                Click(frm, "btnStatus_Click");
+            }
+            Assert.Equal(1, Count("SELECT COUNT(1) FROM DocInfo WHERE DocID = @p0 AND RecStatus = @p1", doc.DocID, !active));
         }
 
         [Fact]
