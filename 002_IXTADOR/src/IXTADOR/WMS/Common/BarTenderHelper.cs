@@ -26,10 +26,7 @@ namespace IXTADOR.WMS.Common
                 // CreateInstance throws.
                 Guid btAppClsid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");  
 
-                // Mono has no COM, and creating a COM object there aborts the whole process, so the
-                // print fails with an error instead.
-                if (Type.GetType("Mono.Runtime") != null)
-                    throw new PlatformNotSupportedException("COM (BarTender) is not available under Mono");
+                RefuseWithoutCom();
                 btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btAppClsid));
                 btFormat = btApp.Formats.Open(btwFileName, false, string.Empty);
 
@@ -92,10 +89,7 @@ namespace IXTADOR.WMS.Common
             {
                 Guid btAppClsid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");
 
-                // Mono has no COM, and creating a COM object there aborts the whole process, so the
-                // print fails with an error instead.
-                if (Type.GetType("Mono.Runtime") != null)
-                    throw new PlatformNotSupportedException("COM (BarTender) is not available under Mono");
+                RefuseWithoutCom();
                 btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btAppClsid));
                 btFormat = btApp.Formats.Open(btwFileName, false, string.Empty);
 
@@ -162,10 +156,7 @@ namespace IXTADOR.WMS.Common
             {
                 Guid btAppClsid = new Guid("B9425246-4131-11D2-BE48-004005A04EDF");
 
-                // Mono has no COM, and creating a COM object there aborts the whole process, so the
-                // print fails with an error instead.
-                if (Type.GetType("Mono.Runtime") != null)
-                    throw new PlatformNotSupportedException("COM (BarTender) is not available under Mono");
+                RefuseWithoutCom();
                 btApp = (BarTender.Application)System.Activator.CreateInstance(Type.GetTypeFromCLSID(btAppClsid));
                 btFormat = btApp.Formats.Open(btwFileName, false, string.Empty);
 
@@ -222,6 +213,16 @@ namespace IXTADOR.WMS.Common
             }
         }
 
+
+        /// <summary>
+        /// Mono has no COM, and creating a COM object there aborts the whole process, so printing
+        /// fails with an error instead.
+        /// </summary>
+        private static void RefuseWithoutCom()
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                throw new PlatformNotSupportedException("COM (BarTender) is not available under Mono");
+        }
 
         /// <summary>
         /// FinalReleaseComObject drops the runtime callable wrapper's count to zero, and any
